@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Data;
+
+namespace EltaVik
+{
+    public class JavaDateConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            DateTime temp = Helper.ConvertJavaDate((long)value);
+
+            if (temp.Year < 2007)
+                return null;
+
+            if (parameter == null)
+                return temp.ToString();
+
+            return temp.ToString(parameter.ToString());
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return new Exception("Not implemented");
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Phone.Controls;
+
+namespace EltaVik.Views
+{
+    public partial class Rest : UserControl
+    {
+        public Rest()
+        {
+            InitializeComponent();
+        }
+    }
+}
