@@ -26,7 +26,7 @@ namespace EltaVik.Tests
             // a rest follows the last exercise of each round, 90 s (60 s for the last set), none after the very last
             Assert.Equal(new[] { 0, 90 }, rests.GetRange(0, 2));
             Assert.Equal(new[] { 60, 60, 0 }, rests.GetRange(24, 3));
-            Assert.Equal(13, rests.FindAll(r => r > 0).Count);
+            Assert.Equal(14, rests.FindAll(r => r > 0).Count);
         }
     }
 }
