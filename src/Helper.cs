@@ -29,6 +29,7 @@ namespace EltaVik
     {
         public static void SendSupportMail(string body)
         {
+            new EmailComposeTask { To = Strings.Email_To, Subject = Strings.Email_Subject, Body = body }.Show();
         }
 
 

@@ -253,7 +253,7 @@ namespace EltaVik
 			Service.GetWorkoutRoutine3Completed += GetCompleted(action, callback, "getting workout routine", true);
 		}
 		
-		public void GetAlternateExercises(Guid userid, Exercise original, bool allowEquipment, byte count, EventHandler<GetAlternateExercises2CompletedEventArgs> callback)
+		public void GetAlternateExercises(Guid userid, Model.Exercise original, bool allowEquipment, byte count, EventHandler<GetAlternateExercises2CompletedEventArgs> callback)
 		{
 			// The tracker's exercise ids are read once here, and every attempt sends that same
 			// list.

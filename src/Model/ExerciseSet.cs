@@ -28,7 +28,7 @@ namespace EltaVik.Model
 		/// </summary>
 		public ExerciseSet(Circuit c, ExerciseTracker tracker) : this(c.restSeconds, c.sets) {
 			_wsCircuit = c;
-			List<Exercise> es = new List<Exercise>(c.exercises);
+			List<PTService.Exercise> es = new List<PTService.Exercise>(c.exercises);
 			for (int i = 0, j = es.Count; i < j; i++)
 				new Exercise(es[i], this, tracker); // adds self to set automtically
 		}
