@@ -4,7 +4,7 @@ namespace EltaVik.PTService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class ServiceSoapClient : System.ServiceModel.ClientBase<ServiceSoap>, ServiceSoap {
+    public class ServiceSoapClient : Microsoft.Phone.PhoneClientBase<ServiceSoap>, ServiceSoap {
         
         private System.ServiceModel.ClientBase<ServiceSoap>.BeginOperationDelegate onBeginGetAlternateExercises2Delegate;
         

@@ -168,6 +168,7 @@ namespace Phone
             line = line.Trim();
             if (line.Length == 0 || line.StartsWith("#")) return;
             _w.WriteLine("> " + line);
+            Flush();
             int sp = line.IndexOf(' ');
             string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToLowerInvariant(), arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
             if (IsClosed) { _w.WriteLine("(the app is closed)"); return; }
@@ -201,7 +202,9 @@ namespace Phone
                 case "back":
                     bool stays = true;
                     Ui(() => stays = Frame.BackKey());
-                    if (!stays && !IsClosed) Close("(back leaves the app's first page: the app closes)");
+                    if (stays || IsClosed) break;
+                    Ui(() => PhoneApplicationService.Current.Close());
+                    Close("(back leaves the app's first page: the app closes)");
                     break;
                 case "swipe":
                     string[] t = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -283,8 +286,14 @@ namespace Phone
         // The first item whose text is TEXT, else starts with it, else contains it (case ignored).
         static T Best<T>(IEnumerable<T> items, Func<T, string> textOf, string text) where T : class
         {
+            int score;
+            return Best(items, textOf, text, out score);
+        }
+
+        static T Best<T>(IEnumerable<T> items, Func<T, string> textOf, string text, out int score) where T : class
+        {
             T best = null;
-            int score = 0;
+            score = 0;
             foreach (T x in items)
             {
                 string s = (textOf(x) ?? "").Trim();
@@ -329,7 +338,7 @@ namespace Phone
             if (page == null) return "(no page)\n";
             var sb = new StringBuilder();
             TextBlock title = TitleBlock(page);
-            sb.AppendLine("== " + (title == null ? "" : title.Text.Trim()) + " ==" + (Landscape ? " (landscape)" : ""));
+            sb.AppendLine("== " + (title == null ? "" : title.Text.Trim()) + " ==" + ((page.Orientation & PageOrientation.Landscape) != 0 ? " (landscape)" : ""));
             var popups = new List<Popup>();
             foreach (string l in Lines(page, title, popups)) sb.AppendLine(l);
             for (int i = 0; i < popups.Count; i++)
@@ -368,7 +377,9 @@ namespace Phone
             string s = Describe(d);
             if (s != null)
             {
-                if (d != skip && s.Length > 0) o.Add(s.Replace("\n", "\n  "));
+                string[] lines = s.Replace("\r", "").Split('\n');
+                if (d != skip && s.Length > 0)
+                    for (int i = 0; i < lines.Length; i++) o.Add(i == 0 ? lines[i] : ("  " + lines[i]).TrimEnd());
                 return;
             }
             var ic = d as ItemsControl;
@@ -377,8 +388,9 @@ namespace Phone
                 DependencyObject c = VisualTreeHelper.GetChild(d, i);
                 if (ic != null && ic.Containers.Contains(c))
                 {
-                    string item = string.Join(" | ", Lines(c, skip, popups));
-                    if (item.Length > 0) o.Add("- " + item + (c is ListBoxItem && ((ListBoxItem)c).IsSelected ? " (selected)" : ""));
+                    List<string> item = Lines(c, skip, popups);
+                    for (int k = 0; k < item.Count; k++)
+                        o.Add((k == 0 ? "- " : "  ") + item[k] + (k == 0 && c is ListBoxItem && ((ListBoxItem)c).IsSelected ? " (selected)" : ""));
                 }
                 else Walk(c, skip, popups, o);
             }
@@ -390,13 +402,18 @@ namespace Phone
             string s = null;
             if (d is TextBlock) s = (((TextBlock)d).Text ?? "").Trim();
             else if (d is TextBox) s = "field " + NameOf(d) + ": \"" + ((TextBox)d).Text + "\"";
-            else if (d is PasswordBox) s = "field " + NameOf(d) + ": " + new string('*', ((PasswordBox)d).Password.Length);
+            else if (d is PasswordBox) s = "field " + NameOf(d) + ": \"" + new string('*', ((PasswordBox)d).Password.Length) + "\"";
             else if (d is CheckBox) s = (((CheckBox)d).IsChecked == true ? "[x] " : "[ ] ") + Label((ContentControl)d);
             else if (d is RadioButton) s = (((RadioButton)d).IsChecked == true ? "(o) " : "( ) ") + Label((ContentControl)d);
             else if (d is ToggleButton) s = "[" + Label((ContentControl)d) + "] " + (((ToggleButton)d).IsChecked == true ? "on" : "off");
             else if (d is ButtonBase) s = "[" + Label((ContentControl)d) + "]";
             else if (d is Image) s = ((Image)d).Source is BitmapImage && ((BitmapImage)((Image)d).Source).UriSource != null ? "image " + ((BitmapImage)((Image)d).Source).UriSource.OriginalString : "";
             else if (d is ProgressBar) s = ((ProgressBar)d).IsIndeterminate ? "(working...)" : "";
+            else if ((d is ContentControl || d is ContentPresenter) && VisualTreeHelper.GetChildrenCount(d) == 0)
+            {
+                object c = d is ContentPresenter ? ((ContentPresenter)d).Content : ((ContentControl)d).Content;
+                if (c != null && !(c is DependencyObject)) s = c.ToString().Trim();
+            }
             if (s != null && d is Control && !((Control)d).IsEnabled) s += " (disabled)";
             return s;
         }
@@ -409,6 +426,11 @@ namespace Phone
 
         // A button's text: its string content, else the texts it shows, else its name.
         static string Label(ContentControl c)
+        {
+            return string.Join(" ", RawLabel(c).Split(new[] { ' ', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        static string RawLabel(ContentControl c)
         {
             object content = c.Content;
             if (content != null && !(content is DependencyObject) && !(content is string && ((string)content).Trim().Length == 0) && (content is string || content.GetType().IsPrimitive))
@@ -439,16 +461,19 @@ namespace Phone
             return layers;
         }
 
-        // The visible element named TEXT or showing it (the open popups' first).
+        // The visible element named TEXT, else the one showing it best (on a tie, an open popup's).
         public UIElement Find(string text)
         {
+            UIElement found = null;
+            int best = 0;
             foreach (List<UIElement> layer in Layers())
             {
+                int score = 4;
                 UIElement e = layer.FirstOrDefault(x => x is FrameworkElement && string.Equals(((FrameworkElement)x).Name, text, StringComparison.OrdinalIgnoreCase))
-                    ?? Best(layer, TextOf, text);
-                if (e != null) return e;
+                    ?? Best(layer, TextOf, text, out score);
+                if (e != null && score > best) { found = e; best = score; }
             }
-            return null;
+            return found;
         }
 
         // A templated control is tapped on its button (e.g. a picker's).

@@ -99,7 +99,7 @@ namespace System.Windows
     }
 
     public enum MessageBoxButton { OK = 0, OKCancel = 1 }
-    public enum MessageBoxResult { None = 0, OK = 1, Cancel = 2, Yes = 6, No = 7 }
+    public enum MessageBoxResult { None = 0, OK = 1, Cancel = 2 }
 
     public sealed class MessageBox
     {
@@ -124,8 +124,7 @@ namespace System.Windows.Resources
 {
     public class StreamResourceInfo
     {
-        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; ContentType = contentType; }
+        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; }
         public Stream Stream { get; private set; }
-        public string ContentType { get; private set; }
     }
 }

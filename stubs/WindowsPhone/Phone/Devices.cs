@@ -14,14 +14,8 @@ namespace Microsoft.Phone
     // The device that runs the app sets these; the platform's stand-in reports and asks through them.
     public static class PhoneHost
     {
-        static string _dataFolder;
-
-        // Where the app's isolated storage lives.
-        public static string DataFolder
-        {
-            get { return _dataFolder ?? (_dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".eltavik-phone")); }
-            set { _dataFolder = value; }
-        }
+        // Where the app's isolated storage lives (the device sets it; none: nothing is kept).
+        public static string DataFolder { get; set; }
 
         // Receives what launchers, tasks, sounds and vibration would do (to the console when no device listens).
         public static Action<string> Reporter;
@@ -49,32 +43,24 @@ namespace Microsoft.Phone.Tasks
     public sealed class EmailComposeTask
     {
         public string To { get; set; }
-        public string Cc { get; set; }
         public string Subject { get; set; }
         public string Body { get; set; }
-        public void Show() { PhoneHost.Report("e-mail to " + To + (string.IsNullOrEmpty(Cc) ? "" : ", cc " + Cc) + ", subject \"" + Subject + "\":\n" + Body); }
+        public void Show() { PhoneHost.Report("e-mail to " + To + ", subject \"" + Subject + "\":\n" + Body); }
     }
 
     [Flags]
     public enum MediaPlaybackControls { None = 0, Pause = 1, Stop = 2, Seek = 4, FastForward = 8, Rewind = 16, Skip = 32, All = 63 }
 
-    public enum MediaLocationType { None, Install, Data }
-
     public sealed class MediaPlayerLauncher
     {
         public Uri Media { get; set; }
         public MediaPlaybackControls Controls { get; set; }
-        public MediaLocationType Location { get; set; }
-        public void Show() { PhoneHost.Report("video " + Media + " (controls: " + Controls + ")"); }
+        public void Show() { PhoneHost.Report("video " + (Media == null ? "" : Media.OriginalString) + " (controls: " + Controls + ")"); }
     }
-
-    public enum MarketplaceContentType { Applications = 1, Music = 2 }
 
     public sealed class MarketplaceDetailTask
     {
-        public string ContentIdentifier { get; set; }
-        public MarketplaceContentType ContentType { get; set; }
-        public void Show() { PhoneHost.Report("marketplace: details of " + (ContentIdentifier ?? "this app") + " (buy)"); }
+        public void Show() { PhoneHost.Report("marketplace: details of this app (buy it)"); }
     }
 }
 
@@ -100,7 +86,7 @@ namespace Microsoft.Phone.Info
 
         public static bool TryGetValue(string propertyName, out object propertyValue)
         {
-            propertyValue = propertyName == "DeviceName" ? "Phone stand-in" : propertyName == "DeviceManufacturer" ? "EltaVik" : null;
+            propertyValue = propertyName == "DeviceName" ? "Phone stand-in" : null;
             return propertyValue != null;
         }
     }
@@ -126,7 +112,6 @@ namespace Microsoft.Devices
         VibrateController() { }
         public static VibrateController Default { get; } = new VibrateController();
         public void Start(TimeSpan duration) { PhoneHost.Report("vibrate " + duration.TotalMilliseconds + " ms"); }
-        public void Stop() { }
     }
 }
 
@@ -154,7 +139,7 @@ namespace Microsoft.Xna.Framework.Audio
 {
     using Microsoft.Phone;
 
-    public sealed class SoundEffect : IDisposable
+    public sealed class SoundEffect
     {
         readonly string _name;
 
@@ -194,8 +179,6 @@ namespace Microsoft.Xna.Framework.Audio
             PhoneHost.Report("sound " + _name + " (" + Duration.TotalSeconds.ToString("0.##", CultureInfo.InvariantCulture) + " s)");
             return true;
         }
-
-        public void Dispose() { }
     }
 }
 

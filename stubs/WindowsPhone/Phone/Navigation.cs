@@ -20,7 +20,6 @@ namespace System.Windows.Navigation
         public object Content { get; private set; }
         public Uri Uri { get; private set; }
         public NavigationMode NavigationMode { get; private set; }
-        public bool IsNavigationInitiator { get { return true; } }
     }
 
     public sealed class NavigatingCancelEventArgs : CancelEventArgs
@@ -29,7 +28,6 @@ namespace System.Windows.Navigation
         public Uri Uri { get; private set; }
         public NavigationMode NavigationMode { get; private set; }
         public bool IsCancelable { get; private set; }
-        public bool IsNavigationInitiator { get { return true; } }
     }
 
     public sealed class NavigationFailedEventArgs : EventArgs
@@ -53,7 +51,6 @@ namespace System.Windows.Navigation
         public bool Navigate(Uri source) { return _frame.Navigate(source); }
         public void GoBack() { _frame.GoBack(); }
         public bool CanGoBack { get { return _frame.CanGoBack; } }
-        public Uri CurrentSource { get { return _frame.CurrentSource; } }
     }
 
     public sealed class NavigationContext

@@ -14,11 +14,7 @@ namespace Microsoft.Phone.Shell
     public sealed class ClosingEventArgs : EventArgs { }
     public sealed class DeactivatedEventArgs : EventArgs { }
 
-    public sealed class ActivatedEventArgs : EventArgs
-    {
-        internal ActivatedEventArgs(bool preserved) { IsApplicationInstancePreserved = preserved; }
-        public bool IsApplicationInstancePreserved { get; private set; }
-    }
+    public sealed class ActivatedEventArgs : EventArgs { }
 
     // Declared in App.xaml's ApplicationLifetimeObjects; the device raises its events.
     public class PhoneApplicationService
@@ -32,7 +28,6 @@ namespace Microsoft.Phone.Shell
         public static PhoneApplicationService Current { get; private set; }
         // Kept while the app is in the background, dropped when it closes.
         public IDictionary<string, object> State { get; private set; }
-        public IdleDetectionMode UserIdleDetectionMode { get; set; }
         public IdleDetectionMode ApplicationIdleDetectionMode { get; set; }
         public event EventHandler<LaunchingEventArgs> Launching;
         public event EventHandler<ActivatedEventArgs> Activated;
@@ -40,7 +35,7 @@ namespace Microsoft.Phone.Shell
         public event EventHandler<ClosingEventArgs> Closing;
 
         internal void Launch() { if (Launching != null) Launching(this, new LaunchingEventArgs()); }
-        internal void Activate() { if (Activated != null) Activated(this, new ActivatedEventArgs(true)); }
+        internal void Activate() { if (Activated != null) Activated(this, new ActivatedEventArgs()); }
         internal void Deactivate() { if (Deactivated != null) Deactivated(this, new DeactivatedEventArgs()); }
 
         internal void Close()
@@ -115,7 +110,5 @@ namespace Microsoft.Phone.Shell
     public static class SystemTray
     {
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.RegisterAttached("IsVisible", typeof(bool), typeof(SystemTray), new PropertyMetadata(true));
-        public static bool GetIsVisible(DependencyObject element) { return (bool)element.GetValue(IsVisibleProperty); }
-        public static void SetIsVisible(DependencyObject element, bool isVisible) { element.SetValue(IsVisibleProperty, isVisible); }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in of the Windows Phone platform (Silverlight): Control, templates, content controls, panels.
+// Stand-in of the Windows Phone platform (Silverlight): Control with templates and default styles, content
+// controls and panels.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
@@ -12,66 +13,42 @@ namespace System.Windows.Controls
         public Type TargetType { get; set; }
     }
 
-    public sealed class ItemsPanelTemplate : FrameworkTemplate { }
-
     public class Control : FrameworkElement
     {
         public static readonly DependencyProperty BackgroundProperty = DependencyProperty.R<Brush>("Background", typeof(Control));
         public static readonly DependencyProperty ForegroundProperty = DependencyProperty.R<Brush>("Foreground", typeof(Control));
-        public static readonly DependencyProperty BorderBrushProperty = DependencyProperty.R<Brush>("BorderBrush", typeof(Control));
-        public static readonly DependencyProperty BorderThicknessProperty = DependencyProperty.R<Thickness>("BorderThickness", typeof(Control));
-        public static readonly DependencyProperty PaddingProperty = DependencyProperty.R<Thickness>("Padding", typeof(Control));
         public static readonly DependencyProperty FontSizeProperty = DependencyProperty.R<double>("FontSize", typeof(Control), 20.0);
         public static readonly DependencyProperty FontFamilyProperty = DependencyProperty.R<FontFamily>("FontFamily", typeof(Control));
-        public static readonly DependencyProperty FontWeightProperty = DependencyProperty.R<FontWeight>("FontWeight", typeof(Control), FontWeights.Normal);
-        public static readonly DependencyProperty FontStyleProperty = DependencyProperty.R<FontStyle>("FontStyle", typeof(Control));
-        public static readonly DependencyProperty HorizontalContentAlignmentProperty = DependencyProperty.R<HorizontalAlignment>("HorizontalContentAlignment", typeof(Control));
-        public static readonly DependencyProperty VerticalContentAlignmentProperty = DependencyProperty.R<VerticalAlignment>("VerticalContentAlignment", typeof(Control));
-        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.R<bool>("IsEnabled", typeof(Control), true, (d, e) => ((Control)d).IsEnabledChanged?.Invoke(d, e));
-        public static readonly DependencyProperty IsTabStopProperty = DependencyProperty.R<bool>("IsTabStop", typeof(Control), true);
-        public static readonly DependencyProperty TabIndexProperty = DependencyProperty.R<int>("TabIndex", typeof(Control), int.MaxValue);
+        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.R<bool>("IsEnabled", typeof(Control), true);
         public static readonly DependencyProperty TemplateProperty = DependencyProperty.R<ControlTemplate>("Template", typeof(Control), null, (d, e) => ((Control)d).TemplateChanged());
-        internal static readonly DependencyProperty DefaultStyleKeyProperty = DependencyProperty.R<object>("DefaultStyleKey", typeof(Control));
 
         public Brush Background { get { return (Brush)GetValue(BackgroundProperty); } set { SetValue(BackgroundProperty, value); } }
         public Brush Foreground { get { return (Brush)GetValue(ForegroundProperty); } set { SetValue(ForegroundProperty, value); } }
-        public Brush BorderBrush { get { return (Brush)GetValue(BorderBrushProperty); } set { SetValue(BorderBrushProperty, value); } }
-        public Thickness BorderThickness { get { return (Thickness)GetValue(BorderThicknessProperty); } set { SetValue(BorderThicknessProperty, value); } }
-        public Thickness Padding { get { return (Thickness)GetValue(PaddingProperty); } set { SetValue(PaddingProperty, value); } }
         public double FontSize { get { return (double)GetValue(FontSizeProperty); } set { SetValue(FontSizeProperty, value); } }
         public FontFamily FontFamily { get { return (FontFamily)GetValue(FontFamilyProperty); } set { SetValue(FontFamilyProperty, value); } }
-        public FontWeight FontWeight { get { return (FontWeight)GetValue(FontWeightProperty); } set { SetValue(FontWeightProperty, value); } }
-        public FontStyle FontStyle { get { return (FontStyle)GetValue(FontStyleProperty); } set { SetValue(FontStyleProperty, value); } }
-        public HorizontalAlignment HorizontalContentAlignment { get { return (HorizontalAlignment)GetValue(HorizontalContentAlignmentProperty); } set { SetValue(HorizontalContentAlignmentProperty, value); } }
-        public VerticalAlignment VerticalContentAlignment { get { return (VerticalAlignment)GetValue(VerticalContentAlignmentProperty); } set { SetValue(VerticalContentAlignmentProperty, value); } }
         public bool IsEnabled { get { return (bool)GetValue(IsEnabledProperty); } set { SetValue(IsEnabledProperty, value); } }
-        public bool IsTabStop { get { return (bool)GetValue(IsTabStopProperty); } set { SetValue(IsTabStopProperty, value); } }
-        public int TabIndex { get { return (int)GetValue(TabIndexProperty); } set { SetValue(TabIndexProperty, value); } }
         public ControlTemplate Template { get { return (ControlTemplate)GetValue(TemplateProperty); } set { SetValue(TemplateProperty, value); } }
-        protected object DefaultStyleKey { get { return GetValue(DefaultStyleKeyProperty); } set { SetValue(DefaultStyleKeyProperty, value); } }
-
-        public event DependencyPropertyChangedEventHandler IsEnabledChanged;
+        protected object DefaultStyleKey { get; set; }
+        // Whether Focus takes (a user control does not, as on the phone).
+        internal bool IsTabStop = true;
 
         internal UIElement TemplateRoot;
         bool _defaultStyled;
 
-        // Builds the template (from the default style of DefaultStyleKey if no Template is set) and calls OnApplyTemplate.
-        public bool ApplyTemplate()
+        // Builds the template (from the default style of DefaultStyleKey when no Template is set) and calls OnApplyTemplate.
+        internal void ApplyTemplate()
         {
             if (!_defaultStyled)
             {
                 _defaultStyled = true;
                 if (DefaultStyleKey is Type key && XamlLoader.DefaultStyle(key) is Style s)
-                    for (; s != null; s = s.BasedOn)
-                        foreach (SetterBase sb in s.Setters)
-                            if (sb is Setter st && st.Property != null && !HasLocal(st.Property) && (StyleValues == null || !StyleValues.ContainsKey(st.Property)))
-                                SetStyleValue(st.Property, st.Value, true);
+                    foreach (Setter st in s.Setters)
+                        if (!HasLocal(st.Property) && (StyleValues == null || !StyleValues.ContainsKey(st.Property))) SetStyleValue(st.Property, st.Value, true);
             }
-            if (TemplateRoot != null || Template == null) return false;
+            if (TemplateRoot != null || Template == null) return;
             TemplateRoot = Template.Build(this) as UIElement;
             Adopt(TemplateRoot);
             OnApplyTemplate();
-            return true;
         }
 
         void TemplateChanged()
@@ -82,10 +59,7 @@ namespace System.Windows.Controls
             ApplyTemplate();
         }
 
-        protected DependencyObject GetTemplateChild(string childName)
-        {
-            return TemplateRoot?.Scope?.Find(childName) as DependencyObject;
-        }
+        protected DependencyObject GetTemplateChild(string childName) { return TemplateRoot?.Scope?.Find(childName) as DependencyObject; }
 
         internal override IEnumerable<DependencyObject> Nodes()
         {
@@ -95,30 +69,17 @@ namespace System.Windows.Controls
         public bool Focus()
         {
             if (!IsEnabled || !IsTabStop || Visibility != Visibility.Visible) return false;
-            FocusManager.SetFocus(this);
+            FocusManager.Focused = this;
             return true;
         }
 
         internal override void OnRouted(RoutedEventArgs e)
         {
             if (e is MouseButtonEventArgs m) { if (m.Down) OnMouseLeftButtonDown(m); else OnMouseLeftButtonUp(m); }
-            else if (e is KeyEventArgs k) { if (k.Up) OnKeyUp(k); else OnKeyDown(k); }
-            else if (e is ManipulationStartedEventArgs ms) OnManipulationStarted(ms);
-            else if (e is ManipulationDeltaEventArgs md) OnManipulationDelta(md);
-            else if (e is ManipulationCompletedEventArgs mc) OnManipulationCompleted(mc);
-            else if (e is GestureEventArgs g) OnTap(g);
         }
 
-        protected virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
-        protected virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
-        protected virtual void OnKeyDown(KeyEventArgs e) { }
-        protected virtual void OnKeyUp(KeyEventArgs e) { }
-        protected virtual void OnManipulationStarted(ManipulationStartedEventArgs e) { }
-        protected virtual void OnManipulationDelta(ManipulationDeltaEventArgs e) { }
-        protected virtual void OnManipulationCompleted(ManipulationCompletedEventArgs e) { }
-        protected virtual void OnTap(GestureEventArgs e) { }
-        protected internal virtual void OnGotFocus(RoutedEventArgs e) { }
-        protected internal virtual void OnLostFocus(RoutedEventArgs e) { }
+        internal virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
+        internal virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
     }
 
     // Shows a content object: an element itself, or the template built for it (with the content as DataContext).
@@ -131,7 +92,7 @@ namespace System.Windows.Controls
             if (Child != null) owner.Orphan(Child);
             Child = null;
             if (content is UIElement u) Child = u;
-            else if (template != null)
+            else if (template != null && content != null)
             {
                 Child = template.Build(null);
                 if (Child is FrameworkElement f) f.DataContext = content;
@@ -140,9 +101,11 @@ namespace System.Windows.Controls
         }
     }
 
+    // Without a template, a content that is no element (a string...) has no visual child: the device reads Content.
+    [ContentProperty("Content")]
     public class ContentControl : Control
     {
-        public static readonly DependencyProperty ContentProperty = DependencyProperty.R<object>("Content", typeof(ContentControl), null, (d, e) => ((ContentControl)d).ContentChanged(e));
+        public static readonly DependencyProperty ContentProperty = DependencyProperty.R<object>("Content", typeof(ContentControl), null, (d, e) => ((ContentControl)d).Rebuild());
         public static readonly DependencyProperty ContentTemplateProperty = DependencyProperty.R<DataTemplate>("ContentTemplate", typeof(ContentControl), null, (d, e) => ((ContentControl)d).Rebuild());
 
         public object Content { get { return GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
@@ -150,18 +113,7 @@ namespace System.Windows.Controls
 
         readonly ContentHost _host = new ContentHost();
 
-        void ContentChanged(DependencyPropertyChangedEventArgs e)
-        {
-            Rebuild();
-            OnContentChanged(e.OldValue, e.NewValue);
-        }
-
-        void Rebuild()
-        {
-            if (TemplateRoot == null && Template == null) _host.Update(this, Content, ContentTemplate);
-        }
-
-        protected virtual void OnContentChanged(object oldContent, object newContent) { }
+        void Rebuild() { if (TemplateRoot == null && Template == null) _host.Update(this, Content, ContentTemplate); }
 
         internal override IEnumerable<DependencyObject> Nodes()
         {
@@ -170,6 +122,7 @@ namespace System.Windows.Controls
         }
     }
 
+    [ContentProperty("Content")]
     public class ContentPresenter : FrameworkElement
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.R<object>("Content", typeof(ContentPresenter), null, (d, e) => ((ContentPresenter)d).Rebuild());
@@ -181,23 +134,21 @@ namespace System.Windows.Controls
         readonly ContentHost _host = new ContentHost();
         void Rebuild() { _host.Update(this, Content, ContentTemplate); }
 
-        internal override IEnumerable<DependencyObject> Nodes()
-        {
-            if (_host.Child != null) yield return _host.Child;
-        }
+        internal override IEnumerable<DependencyObject> Nodes() { if (_host.Child != null) yield return _host.Child; }
     }
 
+    [ContentProperty("Content")]
     public class UserControl : Control
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.R<UIElement>("Content", typeof(UserControl), null, (d, e) =>
         {
-            ((UserControl)d).Orphan((UIElement)e.OldValue);
-            ((UserControl)d).Adopt((UIElement)e.NewValue);
+            d.Orphan((UIElement)e.OldValue);
+            d.Adopt((UIElement)e.NewValue);
         });
 
         public UIElement Content { get { return (UIElement)GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
 
-        public UserControl() { SetCore(IsTabStopProperty, false); }
+        public UserControl() { IsTabStop = false; }
 
         internal override IEnumerable<DependencyObject> Nodes()
         {
@@ -206,6 +157,7 @@ namespace System.Windows.Controls
         }
     }
 
+    // A collection whose items hang under its owner.
     public class PresentationFrameworkCollection<T> : Collection<T>
     {
         internal DependencyObject Owner;
@@ -246,6 +198,7 @@ namespace System.Windows.Controls
 
     public sealed class UIElementCollection : PresentationFrameworkCollection<UIElement> { }
 
+    [ContentProperty("Children")]
     public abstract class Panel : FrameworkElement
     {
         public static readonly DependencyProperty BackgroundProperty = DependencyProperty.R<Brush>("Background", typeof(Panel));

@@ -1,4 +1,4 @@
-// Stand-in of the Windows Phone platform (Silverlight): data binding (Path with dots, Source, ElementName,
+// Stand-in of the Windows Phone platform (Silverlight): data binding (Path with dots, Source or the inherited
 // DataContext, converters, OneWay/TwoWay), listening to INotifyPropertyChanged on every step of the path.
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +11,7 @@ namespace System.Windows
 {
     public sealed class PropertyPath
     {
-        public PropertyPath(string path, params object[] pathParameters) { Path = path ?? ""; }
+        public PropertyPath(string path) { Path = path ?? ""; }
         public string Path { get; private set; }
     }
 }
@@ -24,57 +24,37 @@ namespace System.Windows.Data
         object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
-    public enum BindingMode { OneWay = 1, OneTime = 2, TwoWay = 3 }
-
-    public enum UpdateSourceTrigger { Default, Explicit }
-
-    public enum RelativeSourceMode { TemplatedParent = 1, Self = 2 }
-
-    public sealed class RelativeSource
-    {
-        public RelativeSource() { }
-        public RelativeSource(RelativeSourceMode mode) { Mode = mode; }
-        public RelativeSourceMode Mode { get; set; }
-    }
+    public enum BindingMode { OneWay, TwoWay }
 
     public class Binding
     {
-        public Binding() { Path = new PropertyPath(""); Mode = BindingMode.OneWay; }
-        public Binding(string path) : this() { Path = new PropertyPath(path); }
+        public Binding() { Path = new PropertyPath(""); }
+        public Binding(string path) { Path = new PropertyPath(path); }
         public PropertyPath Path { get; set; }
         public object Source { get; set; }
-        public string ElementName { get; set; }
-        public RelativeSource RelativeSource { get; set; }
         public BindingMode Mode { get; set; }
         public IValueConverter Converter { get; set; }
         public object ConverterParameter { get; set; }
-        public CultureInfo ConverterCulture { get; set; }
-        public string StringFormat { get; set; }
-        public object FallbackValue { get; set; }
-        public object TargetNullValue { get; set; }
-        public UpdateSourceTrigger UpdateSourceTrigger { get; set; }
-        public bool ValidatesOnExceptions { get; set; }
-        public bool NotifyOnValidationError { get; set; }
     }
 
     public class BindingExpressionBase { }
 
+    // A binding at work: a local value set on the target replaces a OneWay binding and goes back to the source
+    // through a TwoWay one.
     public sealed class BindingExpression : BindingExpressionBase
     {
         internal DependencyObject Target;
         internal DependencyProperty Property;
-        public Binding ParentBinding { get; private set; }
-        public object DataItem { get; private set; }
-
+        internal Binding Binding;
         readonly List<Action> _unhook = new List<Action>();
         bool _busy;
 
-        internal bool UsesDataContext { get { var b = ParentBinding; return b.Source == null && b.ElementName == null && b.RelativeSource == null; } }
+        internal bool UsesDataContext { get { return Binding.Source == null; } }
 
         internal static BindingExpression Attach(DependencyObject target, DependencyProperty dp, Binding binding)
         {
             target.ClearBinding(dp);
-            var b = new BindingExpression { Target = target, Property = dp, ParentBinding = binding };
+            var b = new BindingExpression { Target = target, Property = dp, Binding = binding };
             if (target.Bindings == null) target.Bindings = new Dictionary<DependencyProperty, BindingExpression>();
             target.Bindings[dp] = b;
             b.Refresh();
@@ -87,59 +67,32 @@ namespace System.Windows.Data
             _unhook.Clear();
         }
 
+        // The source: Source, else the DataContext (the parent's, for a binding of DataContext itself).
         object Root()
         {
-            Binding b = ParentBinding;
-            if (b.Source != null) return b.Source;
-            if (b.ElementName != null)
-            {
-                for (DependencyObject d = Target; d != null; d = d.ParentNode)
-                    if (d.Scope != null && d.Scope.Find(b.ElementName) is object o) return o;
-                return null;
-            }
-            if (b.RelativeSource != null)
-            {
-                if (b.RelativeSource.Mode == RelativeSourceMode.Self) return Target;
-                for (DependencyObject d = Target; d != null; d = d.ParentNode)
-                    if (d is Controls.Control c && c.TemplateRoot != null && IsUnder(Target, c.TemplateRoot)) return c;
-                return null;
-            }
-            if (Property == FrameworkElement.DataContextProperty) return Target.ParentNode?.GetValue(FrameworkElement.DataContextProperty);
-            return Target.GetValue(FrameworkElement.DataContextProperty);
+            if (Binding.Source != null) return Binding.Source;
+            DependencyObject d = Property == FrameworkElement.DataContextProperty ? Target.ParentNode : Target;
+            return d?.GetValue(FrameworkElement.DataContextProperty);
         }
 
-        static bool IsUnder(DependencyObject d, DependencyObject top)
-        {
-            for (; d != null; d = d.ParentNode) if (d == top) return true;
-            return false;
-        }
-
-        string[] Steps { get { return ParentBinding.Path.Path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries); } }
+        string[] Steps { get { return Binding.Path.Path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries); } }
 
         // Reads the source value again (a step of the path or the DataContext changed) and sets it on the target.
+        // When the path cannot be followed, the target gets its default value and the converter is not asked.
         internal void Refresh()
         {
             Detach();
-            object o = DataItem = Root();
+            object o = Root();
             string[] steps = Steps;
             bool ok = o != null || steps.Length == 0;
-            for (int i = 0; i < steps.Length && o != null; i++)
+            for (int i = 0; i < steps.Length && ok; i++)
             {
                 Listen(o, steps[i]);
                 try { o = Get(o, steps[i]); }
-                catch (Exception) { o = null; ok = false; break; }
+                catch (Exception) { ok = false; }
                 if (o == null && i < steps.Length - 1) ok = false;
             }
-            Binding b = ParentBinding;
-            object v;
-            if (!ok) v = b.FallbackValue;
-            else
-            {
-                v = o;
-                if (b.Converter != null) v = b.Converter.Convert(v, Property.PropertyType, b.ConverterParameter, b.ConverterCulture ?? CultureInfo.CurrentCulture);
-                if (v == null && b.TargetNullValue != null) v = b.TargetNullValue;
-                if (v != null && b.StringFormat != null) v = string.Format(CultureInfo.CurrentCulture, b.StringFormat.Contains("{0") ? b.StringFormat : "{0:" + b.StringFormat + "}", v);
-            }
+            object v = ok && Binding.Converter != null ? Binding.Converter.Convert(o, Property.PropertyType, Binding.ConverterParameter, CultureInfo.CurrentCulture) : ok ? o : null;
             try { v = v == null ? Property.Default : XamlLoader.ConvertValue(v, Property.PropertyType); }
             catch (Exception) { v = Property.Default; }
             _busy = true;
@@ -149,7 +102,6 @@ namespace System.Windows.Data
 
         void Listen(object o, string step)
         {
-            if (ParentBinding.Mode == BindingMode.OneTime) return;
             if (o is INotifyPropertyChanged npc)
             {
                 PropertyChangedEventHandler h = (s, e) => { if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == step) Refresh(); };
@@ -164,10 +116,11 @@ namespace System.Windows.Data
             }
         }
 
+        // The public property (instance or static) of that name, the most derived one.
         static PropertyInfo Prop(object o, string name)
         {
-            return o.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Where(p => p.Name == name && p.GetIndexParameters().Length == 0)
-                .OrderByDescending(p => Depth(p.DeclaringType)).FirstOrDefault();
+            return o.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+                .Where(p => p.Name == name && p.GetIndexParameters().Length == 0).OrderByDescending(p => Depth(p.DeclaringType)).FirstOrDefault();
         }
 
         static int Depth(Type t) { int n = 0; for (; t != null; t = t.BaseType) n++; return n; }
@@ -175,36 +128,29 @@ namespace System.Windows.Data
         static object Get(object o, string step)
         {
             PropertyInfo p = Prop(o, step);
-            if (p != null && p.CanRead)
-                try { return p.GetValue(o, null); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+            if (p != null && p.CanRead) return p.GetValue(o, null);
             if (o is DependencyObject d && DependencyProperty.Find(d.GetType(), step) is DependencyProperty dp) return d.GetValue(dp);
             throw new MissingMemberException(o.GetType().Name, step);
         }
 
-        // Pushes the target's value back to the source (TwoWay); a failing conversion or setter leaves the source as it was.
+        // Pushes the target's value to the source (TwoWay); a failing conversion or setter leaves the source as it was.
         public void UpdateSource()
         {
-            if (_busy || ParentBinding.Mode != BindingMode.TwoWay) return;
+            if (_busy || Binding.Mode != BindingMode.TwoWay) return;
             string[] steps = Steps;
-            if (steps.Length == 0) return;
             object o = Root();
             try
             {
                 for (int i = 0; i < steps.Length - 1 && o != null; i++) o = Get(o, steps[i]);
-                if (o == null) return;
-                string last = steps[steps.Length - 1];
-                PropertyInfo p = Prop(o, last);
-                DependencyProperty dp = p == null && o is DependencyObject d0 ? DependencyProperty.Find(o.GetType(), last) : null;
-                Type type = p != null ? p.PropertyType : dp?.PropertyType ?? typeof(object);
+                if (o == null || steps.Length == 0) return;
+                PropertyInfo p = Prop(o, steps.Last());
+                if (p == null || !p.CanWrite) return;
                 object v = Target.GetValue(Property);
-                Binding b = ParentBinding;
-                if (b.Converter != null) v = b.Converter.ConvertBack(v, type, b.ConverterParameter, b.ConverterCulture ?? CultureInfo.CurrentCulture);
-                if (v == null && type.IsValueType && Nullable.GetUnderlyingType(type) == null) return;
-                v = XamlLoader.ConvertValue(v, type);
+                if (Binding.Converter != null) v = Binding.Converter.ConvertBack(v, p.PropertyType, Binding.ConverterParameter, CultureInfo.CurrentCulture);
+                if (v == null && p.PropertyType.IsValueType && Nullable.GetUnderlyingType(p.PropertyType) == null) return;
+                v = XamlLoader.ConvertValue(v, p.PropertyType);
                 _busy = true;
-                if (p != null && p.CanWrite) p.SetValue(o, v, null);
-                else if (dp != null) ((DependencyObject)o).SetValue(dp, v);
+                p.SetValue(o, v, null);
             }
             catch (Exception) { }
             finally { _busy = false; }

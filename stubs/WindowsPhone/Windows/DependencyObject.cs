@@ -14,7 +14,6 @@ namespace System.Windows
     public class PropertyMetadata
     {
         public PropertyMetadata(object defaultValue) : this(defaultValue, null) { }
-        public PropertyMetadata(PropertyChangedCallback propertyChangedCallback) : this(null, propertyChangedCallback) { }
         public PropertyMetadata(object defaultValue, PropertyChangedCallback propertyChangedCallback)
         {
             DefaultValue = defaultValue;
@@ -26,7 +25,7 @@ namespace System.Windows
 
     public struct DependencyPropertyChangedEventArgs
     {
-        public DependencyPropertyChangedEventArgs(DependencyProperty property, object oldValue, object newValue) : this()
+        internal DependencyPropertyChangedEventArgs(DependencyProperty property, object oldValue, object newValue) : this()
         {
             Property = property; OldValue = oldValue; NewValue = newValue;
         }
@@ -37,34 +36,33 @@ namespace System.Windows
 
     public sealed class DependencyProperty
     {
-        public static readonly object UnsetValue = new object();
-        internal readonly string Name;
-        internal readonly Type PropertyType, OwnerType;
+        internal static readonly object UnsetValue = new object();
+        internal readonly Type PropertyType;
         internal readonly PropertyMetadata Metadata;
         internal readonly object Default;
         internal readonly bool Inherits;
 
-        DependencyProperty(string name, Type type, Type owner, PropertyMetadata metadata, bool inherits = false)
+        DependencyProperty(Type type, PropertyMetadata metadata, bool inherits = false)
         {
-            Name = name; PropertyType = type; OwnerType = owner; Metadata = metadata; Inherits = inherits;
+            PropertyType = type; Metadata = metadata; Inherits = inherits;
             Default = metadata?.DefaultValue;
             if (Default == null && type.IsValueType && Nullable.GetUnderlyingType(type) == null) Default = Activator.CreateInstance(type);
         }
 
         public static DependencyProperty Register(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata)
         {
-            return new DependencyProperty(name, propertyType, ownerType, typeMetadata);
+            return new DependencyProperty(propertyType, typeMetadata);
         }
 
         public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata defaultMetadata)
         {
-            return new DependencyProperty(name, propertyType, ownerType, defaultMetadata);
+            return new DependencyProperty(propertyType, defaultMetadata);
         }
 
         // Shorthand for the stand-in's own properties.
         internal static DependencyProperty R<T>(string name, Type owner, object def = null, PropertyChangedCallback cb = null, bool inherits = false)
         {
-            return new DependencyProperty(name, typeof(T), owner, new PropertyMetadata(def, cb), inherits);
+            return new DependencyProperty(typeof(T), new PropertyMetadata(def, cb), inherits);
         }
 
         // The property NAME of type t or its bases, found by its static NameProperty field (this also runs the type's static init).
@@ -77,8 +75,6 @@ namespace System.Windows
             }
             return null;
         }
-
-        public override string ToString() { return OwnerType.Name + "." + Name; }
     }
 
     public abstract class DependencyObject
@@ -97,8 +93,6 @@ namespace System.Windows
 
         public Dispatcher Dispatcher { get { return Deployment.Current.Dispatcher; } }
 
-        public bool CheckAccess() { return Dispatcher.CheckAccess(); }
-
         public object GetValue(DependencyProperty dp)
         {
             object v;
@@ -113,7 +107,7 @@ namespace System.Windows
             return dp.Default;
         }
 
-        public object ReadLocalValue(DependencyProperty dp)
+        internal object ReadLocalValue(DependencyProperty dp)
         {
             object v;
             return _values.TryGetValue(dp, out v) ? v : DependencyProperty.UnsetValue;
@@ -124,7 +118,7 @@ namespace System.Windows
         public void SetValue(DependencyProperty dp, object value)
         {
             BindingExpression b = null;
-            if (Bindings != null && Bindings.TryGetValue(dp, out b) && b.ParentBinding.Mode != BindingMode.TwoWay)
+            if (Bindings != null && Bindings.TryGetValue(dp, out b) && b.Binding.Mode != BindingMode.TwoWay)
             {
                 ClearBinding(dp);
                 b = null;
@@ -133,7 +127,7 @@ namespace System.Windows
             if (b != null) b.UpdateSource();
         }
 
-        public void ClearValue(DependencyProperty dp)
+        internal void ClearValue(DependencyProperty dp)
         {
             ClearBinding(dp);
             Update(dp, () => _values.Remove(dp));
@@ -171,7 +165,6 @@ namespace System.Windows
         {
             var e = new DependencyPropertyChangedEventArgs(dp, old, now);
             if (dp.Inherits) InheritedChanged(dp, old);
-            OnPropertyChanged(e);
             dp.Metadata?.PropertyChangedCallback?.Invoke(this, e);
             Changed?.Invoke(this, dp);
         }
@@ -195,8 +188,6 @@ namespace System.Windows
                 }
             }
         }
-
-        internal virtual void OnPropertyChanged(DependencyPropertyChangedEventArgs e) { }
 
         // The objects right below this one (children, content, template root, items, inlines, behaviors...).
         internal virtual IEnumerable<DependencyObject> Nodes() { yield break; }
