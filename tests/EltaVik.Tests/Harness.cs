@@ -19,7 +19,8 @@ namespace EltaVik.Tests
 
         public void Start()
         {
-            string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Service).Assembly.Location), "../../../../.."));
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "EltaVik.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
             string exe = Path.Combine(root, "stubs/PTService/bin/Debug/net48/PTService.exe");
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port 18731") { UseShellExecute = false, RedirectStandardOutput = true });
             for (int i = 0; i < 100; i++)
