@@ -43,6 +43,7 @@ namespace Phone
             Deployment.Reset();
             _ui = Deployment.Current.Dispatcher;
             PhoneHost.DataFolder = DataFolder;
+            System.IO.IsolatedStorage.IsolatedStorageSettings.Reset();
             PhoneHost.Now = DateTime.Now;
             PhoneHost.Reporter = line => _w.WriteLine("* " + line.Replace("\n", "\n  "));
             PhoneHost.AskMessageBox = Ask;

@@ -19,6 +19,9 @@ namespace System.IO.IsolatedStorage
 
         public static IsolatedStorageSettings ApplicationSettings { get { return _app ?? (_app = new IsolatedStorageSettings()); } }
 
+        // A new start of the app reads the settings from the file again (the device calls this).
+        internal static void Reset() { _app = null; }
+
         Dictionary<string, object> Values { get { if (_folder != PhoneHost.DataFolder) Load(); return _values; } }
 
         string FilePath { get { return _folder == null ? null : Path.Combine(_folder, "__ApplicationSettings"); } }

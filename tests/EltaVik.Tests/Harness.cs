@@ -50,6 +50,9 @@ namespace EltaVik.Tests
         /// <summary>A device on a fresh data folder; paid sets Helper's cached trial flag, as only tests may.</summary>
         public static global::Phone.Device New(bool paid = false, string folder = null)
         {
+            // a new launch of the app: no view model or tracker of an earlier one stays in memory
+            EltaVik.ViewModel.ViewModelLocator.Cleanup();
+            App.Tracker = null;
             typeof(Helper).GetField("_isTrial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, paid ? (bool?)false : null);
             return new global::Phone.Device(folder ?? Path.Combine(Path.GetTempPath(), "eltavik-test-" + Guid.NewGuid().ToString("N")));
         }
