@@ -149,7 +149,7 @@ namespace EltaVik
 				// A demo keeps only a flag in transient state; a real workout is persisted to
 				// settings.
 				if (Tracker.IsDemo)
-					PhoneApplicationService.Current.State.Add("IsDemo", true);
+					PhoneApplicationService.Current.State["IsDemo"] = true;
 	            else
 	                Settings.WorkoutState = Tracker.ToStore();
 			}

@@ -51,7 +51,10 @@ namespace EltaVik
 
         public WorkoutLocation WorkoutLocation { get { return Get("WorkoutLocation", WorkoutLocation.HomeTravel); } set { Set("WorkoutLocation", value); } }
 
-        public UnitsFormats UnitsFormat { get { return Get("UnitsFormat", UnitsFormats.FromRegion); } set { Set("UnitsFormat", value); } }
+        /// <summary>
+        /// A change is broadcast through MainViewModel.IsMetric, whose message makes every picker show its value in the new units.
+        /// </summary>
+        public UnitsFormats UnitsFormat { get { return Get("UnitsFormat", UnitsFormats.FromRegion); } set { Set("UnitsFormat", value); ViewModel.ViewModelLocator.MainStatic.IsMetric = Helper.IsMetric; } }
 
         public DateTime LastWorkoutCompleted { get { return Get("LastWorkoutCompleted", DateTime.MinValue); } set { Set("LastWorkoutCompleted", value); } }
 

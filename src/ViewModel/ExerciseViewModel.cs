@@ -214,16 +214,6 @@ namespace EltaVik.ViewModel
                     {
                         //mark that the person completed a workout
                         App.Settings.LastWorkoutCompleted = DateTime.Now;
-
-                        if (Helper.IsTrial)
-                        {
-                            Helper.Prompt("Thank you for trying out EltaVik. Buy the full version to start tracking your progress and improving your life.",
-                               new Action(() =>
-                               {
-                                   MarketplaceDetailTask market = new MarketplaceDetailTask();
-                                   market.Show();
-                               }), null);
-                        }
                     }
                     else
                     {
@@ -257,6 +247,17 @@ namespace EltaVik.ViewModel
 
 
                     NavigationHelper.NavigateTo(PTViews.Rest);
+
+                    // prompted after the navigation, whose OnNavigatingFrom would take the prompt's buttons away
+                    if (App.Tracker.IsFinished && Helper.IsTrial)
+                    {
+                        Helper.Prompt("Thank you for trying out EltaVik. Buy the full version to start tracking your progress and improving your life.",
+                           new Action(() =>
+                           {
+                               MarketplaceDetailTask market = new MarketplaceDetailTask();
+                               market.Show();
+                           }), null);
+                    }
                 }
                 else
                 {

@@ -195,7 +195,7 @@ namespace Phone
                     UIElement f = Field(Unquote(field));
                     if (f == null) { _w.WriteLine("(no field \"" + Unquote(field) + "\")"); return; }
                     if (cmd == "type") Ui(() => DeviceInput.Type(f, text));
-                    else Ui(() => DeviceInput.KeyDown(f, Key.Enter));
+                    else Ui(() => { (f as Control)?.Focus(); DeviceInput.KeyDown(f, Key.Enter); });
                     break;
                 case "menu":
                     if (!Menu(Unquote(arg))) return;
@@ -462,7 +462,7 @@ namespace Phone
             return layers;
         }
 
-        // The visible element named TEXT, else the one showing it best (on a tie, an open popup's).
+        // The visible element named TEXT, else the one showing it best (on a tie, an open popup's, then a button's).
         public UIElement Find(string text)
         {
             UIElement found = null;
@@ -471,7 +471,7 @@ namespace Phone
             {
                 int score = 4;
                 UIElement e = layer.FirstOrDefault(x => x is FrameworkElement && string.Equals(((FrameworkElement)x).Name, text, StringComparison.OrdinalIgnoreCase))
-                    ?? Best(layer, TextOf, text, out score);
+                    ?? Best(layer.OrderBy(x => x is ButtonBase ? 0 : 1), TextOf, text, out score);
                 if (e != null && score > best) { found = e; best = score; }
             }
             return found;

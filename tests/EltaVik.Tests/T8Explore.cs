@@ -27,6 +27,7 @@ namespace EltaVik.Tests
                     else if (l == "#start") _svc.Start();
                     else if (l == "#expire") { var s = App.Settings.WorkoutState; s.Expiry = DateTime.Now.AddMinutes(-1); App.Settings.Save(); w.WriteLine("(expired)"); }
                     else if (l == "#queue") w.WriteLine("(queue: " + (App.Settings.HistoryQueue == null ? "null" : App.Settings.HistoryQueue.Count.ToString()) + ", state: " + (App.Settings.WorkoutState != null) + ")");
+                    else if (l == "#acct") { var a = App.Settings.Account; w.WriteLine("(acct " + a.Email + " id " + a.Id + " eq " + (EltaVik.ViewModel.ViewModelLocator.ProfileStatic.Equipment == null) + " ex " + (EltaVik.ViewModel.ViewModelLocator.ProfileStatic.ExperienceLevels == null) + ")"); }
                     else d.Do(l);
                 }
             } finally { File.WriteAllText("/tmp/t8out", w.ToString()); _svc.Stop(); _svc.Start(); }

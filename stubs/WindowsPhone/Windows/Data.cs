@@ -78,13 +78,14 @@ namespace System.Windows.Data
         string[] Steps { get { return Binding.Path.Path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries); } }
 
         // Reads the source value again (a step of the path or the DataContext changed) and sets it on the target.
-        // When the path cannot be followed, the target gets its default value and the converter is not asked.
+        // When the path cannot be followed (no source yet, e.g. in a template not yet given its item), the target gets
+        // its default value and the converter is not asked.
         internal void Refresh()
         {
             Detach();
             object o = Root();
             string[] steps = Steps;
-            bool ok = o != null || steps.Length == 0;
+            bool ok = o != null;
             for (int i = 0; i < steps.Length && ok; i++)
             {
                 Listen(o, steps[i]);
