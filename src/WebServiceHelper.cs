@@ -66,7 +66,10 @@ namespace EltaVik
             // invoke the appropriate async function on the web service proxy
             action(Helper.CN, 2);
 
+            // The proxy is shared, so this handler also sees later calls' completions: it acts only until its own call ends.
+            bool done = false;
             return (sender, e) => {
+				if (done) return;
 				// The retry count comes back as user state, so each completion knows how many
 				// attempts remain. An error at 2 reissues with 1, then with 0; an error at 0 mails
 				// support and falls through, so the callback receives the error after three failed
@@ -84,6 +87,7 @@ namespace EltaVik
 				}
 				// Reached on success or after the final failure; the progress alert stays open
 				// across retries and closes only here.
+				done = true;
 				if (showProgress)
 					Helper.CloseProgressAlert();
 				// invoke the requested callback

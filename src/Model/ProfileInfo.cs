@@ -94,7 +94,7 @@ namespace EltaVik.Model
                 return false;
             }
 
-            if (Experience == 0)
+            if (Experience <= 0)
             {
                 errorMsg = Resources.Strings.Profile_NoExperience;
                 return false;

@@ -80,6 +80,7 @@ namespace System.Windows.Controls
         readonly List<KeyValuePair<Uri, PhoneApplicationPage>> _back = new List<KeyValuePair<Uri, PhoneApplicationPage>>();
         readonly NavigationService _service;
         Uri _pending;
+        bool _starting;
 
         public Frame() { _service = new NavigationService(this); }
 
@@ -99,12 +100,19 @@ namespace System.Windows.Controls
         }
 
         // Navigating and the page's OnNavigatingFrom run at once (either may cancel); the page changes on the dispatcher.
+        // A navigation asked for while they run waits on the dispatcher, as the phone does not start one inside another.
         bool Start(Uri uri, NavigationMode mode)
         {
+            if (_starting) { Dispatcher.BeginInvoke(() => Start(uri, mode)); return true; }
             var e = new NavigatingCancelEventArgs(uri, mode, true);
-            if (Navigating != null) Navigating(this, e);
             var old = Content as PhoneApplicationPage;
-            if (!e.Cancel && old != null) old.NavigatingFrom(e);
+            _starting = true;
+            try
+            {
+                if (Navigating != null) Navigating(this, e);
+                if (!e.Cancel && old != null) old.NavigatingFrom(e);
+            }
+            finally { _starting = false; }
             if (e.Cancel) return false;
             if (_pending != null && NavigationStopped != null) NavigationStopped(this, new NavigationEventArgs(null, _pending, mode));
             Uri me = _pending = uri;
