@@ -365,6 +365,7 @@ namespace EltaVik.Views
                                     if (e.Result)
                                     {
                                         App.Settings.Account.Password = newPassword; // Save the new password
+                                        ViewModelLocator.ProfileStatic.Password = newPassword; // and show it in the form, which Update Profile sends
                                         App.Settings.Save();
 
                                         Helper.Alert("Password changed successfully");
