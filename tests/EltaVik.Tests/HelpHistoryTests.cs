@@ -219,7 +219,7 @@ namespace EltaVik.Tests
                 Assert.Contains("Exception thrown while getting user recommendations", s);
                 Assert.Contains("-- popup msgPopup --", s);
                 l.Stop();
-                // the same operation again (nothing refused): the earlier call's handler must not retry nor mail again
+                // the same operation again, now refused: the earlier call's handler must neither retry nor mail again
                 s = d.Do("tap OK", "menu Recommendations");
                 Assert.Equal(1, Count(s, "* e-mail to Email_To"));
                 Assert.Contains("Unable to connect to EltaVik. Please try again later.", s);
