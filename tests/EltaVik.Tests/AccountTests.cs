@@ -15,9 +15,8 @@ namespace EltaVik.Tests
         // From the disclaimer at first launch to the startup view, with a new account.
         static Device Created(string email, string password = "secret")
         {
-            var d = Phone.New(paid: true);
-            d.Launch();
-            d.Do("tap I Accept", "tap OK", "type Email " + email, "type Pwd " + password, "tap Male", "tap Beginner", "tap Create Profile", "tap OK", "tap Continue");
+            var d = Phone.Created(email, password);
+            d.Do("tap Continue");
             return d;
         }
 

@@ -56,5 +56,17 @@ namespace EltaVik.Tests
             typeof(Helper).GetField("_isTrial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, paid ? (bool?)false : null);
             return new global::Phone.Device(folder ?? Path.Combine(Path.GetTempPath(), "eltavik-test-" + Guid.NewGuid().ToString("N")));
         }
+
+        /// <summary>A paid first launch through the disclaimer and a new beginner profile (the taps come before it is
+        /// created) to the help view that creating it leads to.</summary>
+        public static global::Phone.Device Created(string email = null, string password = "pw", params string[] taps)
+        {
+            var d = New(paid: true);
+            d.Launch();
+            d.Do("tap I Accept", "tap OK", "type txtEmail " + (email ?? Guid.NewGuid().ToString("N") + "@test.example"), "type txtPassword " + password, "tap Male", "tap Beginner");
+            d.Do(taps);
+            d.Do("tap Create Profile", "tap OK");
+            return d;
+        }
     }
 }

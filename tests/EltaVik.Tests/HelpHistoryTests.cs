@@ -19,19 +19,9 @@ namespace EltaVik.Tests
         readonly Service _service;
         public HelpHistoryTests(Service service) { _service = service; }
 
-        // A paid first launch: disclaimer, profile creation, then the help it leads to (returned in help).
-        static global::Phone.Device Profile(out string help)
-        {
-            var d = Phone.New(paid: true);
-            d.Launch();
-            help = d.Do("tap I Accept", "tap OK", "type Email " + Guid.NewGuid().ToString("N") + "@t8.example", "type txtPassword pw", "tap Male", "tap Beginner", "tap Create Profile", "tap OK");
-            return d;
-        }
-
         static global::Phone.Device Workout()
         {
-            string help;
-            var d = Profile(out help);
+            var d = Phone.Created();
             d.Do("tap Continue", "tap Preview Workout", "tap I've Got This");
             return d;
         }
@@ -71,8 +61,8 @@ namespace EltaVik.Tests
         [Fact]
         public void HelpAfterProfileCreationContinuesToStartup()
         {
-            string help;
-            var d = Profile(out help);
+            var d = Phone.Created();
+            string help = d.Screen();
             Assert.Contains("== Poket Trainer Instructions ==", help);
             Assert.Contains("[Continue]", help);
             Assert.Contains("[Preview Workout]", d.Do("tap Continue"));
@@ -111,8 +101,7 @@ namespace EltaVik.Tests
         [Fact]
         public void RecommendationsAlertTheServicesTextThenShowItAgainWithoutACall()
         {
-            string help;
-            var d = Profile(out help);
+            var d = Phone.Created();
             d.Do("tap Continue");
             const string text = "No workouts are recorded yet.";
             Assert.Contains(text, d.Do("menu Recommendations"));
@@ -185,8 +174,7 @@ namespace EltaVik.Tests
         [Fact]
         public void FailingCallIsTriedThreeTimesThenMailsSupportAndAlerts()
         {
-            string help;
-            var d = Profile(out help);
+            var d = Phone.Created();
             d.Do("tap Continue");
             _service.Stop();
             var l = new TcpListener(IPAddress.Loopback, 18731);

@@ -15,10 +15,8 @@ namespace EltaVik.Tests
         // A paid phone with a new beginner profile (dumbbells) on the startup view, 20 minutes at home chosen.
         global::Phone.Device Startup()
         {
-            var d = Phone.New(paid: true);
-            d.Launch();
-            d.Do("tap I Accept", "tap OK", "type txtEmail w" + Guid.NewGuid().ToString("N") + "@x.example", "type txtPassword pw", "tap Male",
-                "tap Beginner", "tap Dumbbells", "tap Create Profile", "tap OK", "tap Continue", "tap 20 Minute", "tap Home");
+            var d = Phone.Created(null, "pw", "tap Dumbbells");
+            d.Do("tap Continue", "tap 20 Minute", "tap Home");
             return d;
         }
 
