@@ -500,6 +500,7 @@ namespace EltaVik.ViewModel {
 		                                    	                    		return;
 		                                    	                    	}
 		                                    	App.Settings.Account.LoadUserInfo(e.Result);
+		                                    	App.Settings.Account.Password = Profile.Password;
 		                                    	App.Settings.Save();
 		                                    	LoadProfile.Execute(null);
 		                                    	NavigationHelper.NavigateTo(PTViews.Help);

@@ -291,7 +291,8 @@ namespace PTService
             if (u == null)
                 St.Users.Add(u = new User { Id = id == Guid.Empty ? Guid.NewGuid() : id });
             u.Email = email;
-            u.Password = (string)p[1];
+            if ((string)p[1] != "" || u.Password == null)
+                u.Password = (string)p[1];
             u.Gender = (string)p[2];
             u.Birthdate = (long)p[3];
             u.Experience = (byte)p[4];

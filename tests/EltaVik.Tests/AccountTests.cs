@@ -110,6 +110,9 @@ namespace EltaVik.Tests
             Assert.Contains("Could not log user in", d.Do("type Email " + email, "type Pwd wrong", "tap Login"));
             Assert.Contains("== Poket Trainer Instructions ==", d.Do("tap OK", "type Pwd secret", "tap Login"));
             Assert.Contains(email, d.Do("tap Continue"));
+            Assert.Contains("Password changed successfully", d.Do("tap Edit Your Profile", "menu Change Password", "type msgPopupInput newpw", "tap Update"));
+            d.Do("tap OK", "tap Update Profile", "tap Edit Your Profile", "menu Logout", "type Email " + email, "type Pwd newpw");
+            Assert.Contains("== Poket Trainer Instructions ==", d.Do("tap Login"));
         }
 
         [Fact]
