@@ -294,8 +294,9 @@ namespace EltaVik
                 VibrateController.Default.Start(TimeSpan.FromMilliseconds(750));
                 return;
             }
-            Stream details = TitleContainer.OpenStream("Resources/beep.wav");
-            SoundEffect sound = SoundEffect.FromStream(details);
+            SoundEffect sound;
+            using (Stream details = TitleContainer.OpenStream("Resources/beep.wav"))
+                sound = SoundEffect.FromStream(details);
             FrameworkDispatcher.Update();
             sound.Play();
 

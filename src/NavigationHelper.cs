@@ -70,11 +70,11 @@ namespace EltaVik
 				if (PhoneApplicationService.Current.State.ContainsKey("GoBackToRoot")) {
 					object o = PhoneApplicationService.Current.State["GoBackToRoot"];
 					PhoneApplicationService.Current.State.Remove("GoBackToRoot");
-					// A null target fails the is-check, so NoLoad is set and the key removed but
-					// nothing navigates.
-					PhoneApplicationService.Current.State.Add("NoLoad", true); // this is to make sure the custom GoBack doesn't result in a double-load of the new page
-					if (o is PTViews)
+					// A null target fails the is-check, so the key is removed but nothing navigates.
+					if (o is PTViews) {
+						PhoneApplicationService.Current.State.Add("NoLoad", true); // this is to make sure the custom GoBack doesn't result in a double-load of the new page
 						NavigationHelper.NavigateTo((PTViews)o);
+					}
 				}
 			}
         }

@@ -12,6 +12,7 @@ using System.Text;
 using EltaVik.Model;
 using System.ServiceModel;
 using EltaVik.PTService;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;
 
@@ -129,11 +130,11 @@ namespace EltaVik
 			Action<string, int> action = (languageId, retries) => {
 				ProfileInfo info = App.Settings.Account;
 				// Sends the same profile fields as a hand-built JSON array through the generic
-				// getJSON operation named AddUser. String fields are placed between quotes as they
-				// are, and the equipment ids come from GuidsToJson.
+				// getJSON operation named AddUser. The email and password are written as JSON strings,
+				// escaped, and the equipment ids come from GuidsToJson.
 				Service.getJSONAsync("AddUser", 
-				                     string.Format("[ \"{0}\", \"{1}\", \"{2}\", {3}, {4}, {5}, {6}, \"{7}\", [{8}], \"{9}\" ]", 
-				                                   info.Email, info.Password, info.Gender, Helper.ToJavaDate(info.Birthdate), (byte)info.Experience, info.WeightPounds, (byte)info.HeightInches, info.Id, GuidsToJson(info.Equipment), languageId),
+				                     string.Format("[ {0}, {1}, \"{2}\", {3}, {4}, {5}, {6}, \"{7}\", [{8}], \"{9}\" ]", 
+				                                   JsonConvert.ToString(info.Email), JsonConvert.ToString(info.Password), info.Gender, Helper.ToJavaDate(info.Birthdate), (byte)info.Experience, info.WeightPounds, (byte)info.HeightInches, info.Id, GuidsToJson(info.Equipment), languageId),
 				                      retries);
 				}; 
 			Service.getJSONCompleted += GetCompleted(action, callback, "creating user", true);

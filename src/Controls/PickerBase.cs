@@ -66,8 +66,8 @@ namespace EltaVik.Controls
         /// <param name="newValue">The new value.</param>
         private void OnValueChanged(object oldValue, object newValue)
         {
-            UpdateValueString();
             OnValueChanged(new PickerValueChangedEventArgs(oldValue, newValue));
+            UpdateValueString();
         }
 
         /// <summary>

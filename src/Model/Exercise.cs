@@ -129,7 +129,7 @@ namespace EltaVik.Model
             _wsExercise = ex;
             this.Seconds = ex.seconds;
             QA[] answers = ex.questions;
-            if (this.Questions != null)
+            if (answers != null)
             {
                 int num = answers.Length;
                 for (int i = 0; i < num; i++)
@@ -178,7 +178,8 @@ namespace EltaVik.Model
         /// An alternative forwards the call to its original, so every member of the group moves the
         /// same cursor. On the first call the service is asked for alternatives, and the callback
         /// runs when the reply comes back; later calls use the cached list and call back right
-        /// away. The callback receives null when there is no parent set or the list is empty.
+        /// away. The callback receives null when there is no parent set or the list is empty. A
+        /// failed call shows its error and caches nothing, so the next call asks again.
         /// </summary>
         public void GetNextAlternate(ExerciseSet parentSet, Action<Exercise> callback)
         {
@@ -192,6 +193,11 @@ namespace EltaVik.Model
                 // is not asked again.
                 App.Services.GetAlternateExercises(App.Settings.Account.Id.Value, this, true, 3, (object sender, GetAlternateExercises2CompletedEventArgs e) =>
                 {
+                  if (e.Error != null)
+                  {
+                    Helper.ShowError(e.Error, "Error");
+                    return;
+                  }
                   WsExercise[] response = e.Result;
                   if (response == null)
                   {
@@ -635,7 +641,7 @@ namespace EltaVik.Model
         /// </summary>
         public void SetAlternatesFromStore(AlternatesStore altStore)
         {
-          if (altStore.Alternates != null && altStore.Alternates.Length > 0) {
+          if (altStore != null && altStore.Alternates != null && altStore.Alternates.Length > 0) {
             _alternates = new Exercise[altStore.Alternates.Length];
             for (int i = 0; i < altStore.Alternates.Length; i++) {
               _alternates[i] = new Exercise(altStore.Alternates[i], this, GetTracker());

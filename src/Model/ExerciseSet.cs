@@ -47,12 +47,14 @@ namespace EltaVik.Model
 		public bool TryReplace(Exercise old, Exercise replacement) {
 			ExerciseTracker t = old.GetTracker();
 			int i = Exercises.IndexOf(old);
-			t.IndexOfSet(this);
+			if (t != null)
+				t.IndexOfSet(this);
 			if (i >= 0) {
 				Exercises.RemoveAt(i);
 				if (replacement != null) {
 					Exercises.Insert(i, replacement);
-					t.UpdateCurrent();
+					if (t != null)
+						t.UpdateCurrent();
 					return true;
 				}
 				// count back to make sure there aren't exercises in the replaced set that were done

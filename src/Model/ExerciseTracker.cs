@@ -216,7 +216,7 @@ namespace EltaVik.Model
             }
         }
 
-        public ExerciseTracker(PTService.Routine2 routine, int currentSetIndex, int currentExerciseIndex, Guid? previewExerciseId, int completeSets, int setCount) : this(routine, WorkoutLocation.HomeTravel)
+        public ExerciseTracker(PTService.Routine2 routine, int currentSetIndex, int currentExerciseIndex, Guid? previewExerciseId, int completeSets, int setCount, WorkoutLocation workoutLocation) : this(routine, workoutLocation)
         {
             _currentSetIndex = currentSetIndex;
             _currentExerciseIndex = currentExerciseIndex;
@@ -244,8 +244,8 @@ namespace EltaVik.Model
                     }
                 }
             }
-            return new ExerciseTrackerStore(_wsRoutine, _currentSetIndex, _currentExerciseIndex, PreviewExerciseId, _completeSets, Sets[0].NumTimes,
-                DateTime.Now + TimeSpan.FromHours(2), DateTime.Now.AddSeconds(Seconds), alts.ToArray());
+            return new ExerciseTrackerStore(_wsRoutine, _currentSetIndex, _currentExerciseIndex, PreviewExerciseId, _completeSets, Sets.Count > 0 ? Sets[0].NumTimes : 0,
+                DateTime.Now + TimeSpan.FromHours(2), DateTime.Now.AddSeconds(Seconds), alts.ToArray()) { WorkoutLocation = _workoutLocation };
         }
 
         public void AddSet(ExerciseSet set)
@@ -589,6 +589,9 @@ namespace EltaVik.Model
         [DataMember]
         public AlternatesStore[] Alternates { get; set; }
 
+        [DataMember]
+        public WorkoutLocation WorkoutLocation { get; set; }
+
         public ExerciseTrackerStore(Routine2 routine, int setIndex, int exerciseIndex, Guid? previewExerciseId, int completeSets, int setCount, DateTime expiry, DateTime restEnd, AlternatesStore[] alternates)
         {
             Routine = routine;
@@ -607,7 +610,7 @@ namespace EltaVik.Model
             // Expiration is 2 hours
             if (DateTime.Now > Expiry)
                 return null;
-            ExerciseTracker et = new ExerciseTracker(Routine, CurrentSetIndex, CurrentExerciseIndex, PreviewExerciseId, CompleteSets, SetCount);
+            ExerciseTracker et = new ExerciseTracker(Routine, CurrentSetIndex, CurrentExerciseIndex, PreviewExerciseId, CompleteSets, SetCount, WorkoutLocation);
             if (Alternates != null)
             {
                 foreach (AlternatesStore a in Alternates)

@@ -220,6 +220,8 @@ namespace EltaVik.ViewModel
                         RestComplete = false;
                         App.Tracker.Seconds = App.Tracker.SecondsToWaitAfterPrevious();
 
+                        if (_restTimer != null)
+                            _restTimer.Stop();
                         _restTimer = new DispatcherTimer();
                         _restTimer.Tick += new EventHandler((object e, EventArgs args) =>
                         {
@@ -286,6 +288,10 @@ namespace EltaVik.ViewModel
             {
                 App.Services.GetUserHistory(App.Settings.Account.Id.Value, new EventHandler<EltaVik.PTService.GetUserHistory2CompletedEventArgs>((sender, e) =>
                 {
+                    if (e.Error != null)
+                    {
+                        Helper.ShowError(e.Error, "Error"); return;
+                    }
                     if (e.Result.Length == 0)
                     {
                         Helper.Alert("No history found."); return;
@@ -308,6 +314,10 @@ namespace EltaVik.ViewModel
                         CurrentExercise.Id,
                         new EventHandler<EltaVik.PTService.GetExerciseHistory2CompletedEventArgs>((sender, e) =>
                         {
+                            if (e.Error != null)
+                            {
+                                Helper.ShowError(e.Error, "Error"); return;
+                            }
                             if (e.Result.Length == 0)
                             {
                                 Helper.Alert("No history found for this exercise."); return;

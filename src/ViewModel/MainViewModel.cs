@@ -200,6 +200,11 @@ namespace EltaVik.ViewModel
                 {
                     App.Services.GetUserRecommendations(App.Settings.Account.Id.Value, (sender, e) =>
                         {
+                            if (e.Error != null)
+                            {
+                                Helper.ShowError(e.Error, "Error");
+                                return;
+                            }
                             ProgramRecommendations = e.Result;
                             Helper.Alert(ProgramRecommendations);
                         }

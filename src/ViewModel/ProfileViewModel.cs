@@ -42,7 +42,7 @@ namespace EltaVik.ViewModel {
 			Guid? accountId = App.Settings.Account == null ? (Guid?)null : App.Settings.Account.Id;
 			GetExperiences(accountId);
 			App.Services.GetEquipmentChoicesAsync(accountId,
-			                                      (sender, e) => { Equipment = e.Result; });
+			                                      (sender, e) => { if (e.Error == null) Equipment = e.Result; });
 
 			LoadProfile = new RelayCommand(() => {
 				Profile = new Model.ProfileInfo {Id = App.Settings.Account.Id,
@@ -483,7 +483,7 @@ namespace EltaVik.ViewModel {
 		public void GetExperiences(Guid? id)
 		{
 			ExperienceLevels = null;
-			App.Services.GetExperienceChoicesAsync(id, (sender, e) => ExperienceLevels = e.Result);
+			App.Services.GetExperienceChoicesAsync(id, (sender, e) => { if (e.Error == null) ExperienceLevels = e.Result; });
 		}
 
 		/// <summary>
@@ -495,6 +495,10 @@ namespace EltaVik.ViewModel {
 		        App.Settings.LastWorkoutCompleted = DateTime.MinValue;
 		        App.Services.GetUserInfo(Profile.Email, Profile.Password,
 		                                    (sender, e) => {
+		                                    	                    	if (e.Error != null) {
+		                                    	                    		Helper.ShowError(e.Error, "Error");
+		                                    	                    		return;
+		                                    	                    	}
 		                                    	                    	if (e.Result == null) {
 		                                    	                    		Helper.Alert("Could not log user in");
 		                                    	                    		return;

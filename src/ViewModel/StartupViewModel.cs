@@ -70,6 +70,11 @@ namespace EltaVik.ViewModel
                         App.Settings.WorkoutLocation == WorkoutLocation.HomeTravel,
                         delegate(object sender, PTService.GetWorkoutRoutine3CompletedEventArgs e)
                         {
+                            if (e.Error != null)
+                            {
+                                Helper.ShowError(e.Error, "Error");
+                                return;
+                            }
                             StartWorkout(new ExerciseTracker(e.Result, App.Settings.WorkoutLocation));
                         });
                 }

@@ -273,6 +273,7 @@ namespace EltaVik.Views
                     svTitle.HorizontalScrollBarVisibility = ScrollBarVisibility.Hidden;
                     PageTitle.FontSize = 61;
                     PageTitle.TextWrapping = TextWrapping.Wrap;
+                    PageTitle.Height = double.NaN;
                 }
             }
             else if (PageTitle.GetBindingExpression(TextBlock.TextProperty) == null)
@@ -362,7 +363,11 @@ namespace EltaVik.Views
 
                                 App.Services.ChangeUserPassword(newPassword, (s, e) =>
                                 {
-                                    if (e.Result)
+                                    if (e.Error != null)
+                                    {
+                                        Helper.ShowError(e.Error, "Error");
+                                    }
+                                    else if (e.Result)
                                     {
                                         App.Settings.Account.Password = newPassword; // Save the new password
                                         ViewModelLocator.ProfileStatic.Password = newPassword; // and show it in the form, which Update Profile sends

@@ -103,12 +103,12 @@ namespace EltaVik.Tests
         public void LoggedOutLaunchShowsLoginWhichAlertsOnAWrongPasswordAndGoesToHelpOnTheRightOne()
         {
             string email = Mail();
-            var d = Created(email);
+            var d = Created(email, "se\"c\\1");
             Assert.Contains("== Email / Password ==", d.Do("tap Edit Your Profile", "menu Logout"));
             d = Relaunch(d);
             Assert.Equal("Email / Password", d.Title);
             Assert.Contains("Could not log user in", d.Do("type Email " + email, "type Pwd wrong", "tap Login"));
-            Assert.Contains("== Poket Trainer Instructions ==", d.Do("tap OK", "type Pwd secret", "tap Login"));
+            Assert.Contains("== Poket Trainer Instructions ==", d.Do("tap OK", "type Pwd se\"c\\1", "tap Login"));
             Assert.Contains(email, d.Do("tap Continue"));
             Assert.Contains("Password changed successfully", d.Do("tap Edit Your Profile", "menu Change Password", "type msgPopupInput newpw", "tap Update"));
             d.Do("tap OK", "tap Update Profile", "tap Edit Your Profile", "menu Logout", "type Email " + email, "type Pwd newpw");

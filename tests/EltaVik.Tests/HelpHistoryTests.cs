@@ -214,5 +214,38 @@ namespace EltaVik.Tests
             }
             finally { l.Stop(); _service.Start(); }
         }
+
+        [Fact]
+        public void EachJobsFailingCallAlertsItsErrorWithoutAnUnhandledException()
+        {
+            const string error = "Unable to connect to EltaVik. Please try again later.";
+            int unhandled = 0;
+            var d = Phone.Created();
+            d.Do("tap Continue");
+            Application.Current.UnhandledException += (s, e) => unhandled++;
+            _service.Stop();
+            try
+            {
+                foreach (string step in new[] { "tap Preview Workout", "menu My Progress", "menu Recommendations",
+                                                "tap Edit Your Profile\nmenu Change Password\ntype msgPopupInput newpw\ntap Update" })
+                {
+                    Assert.Contains(error, d.Do(step.Split('\n')));
+                    d.Do("tap OK");
+                }
+                // logging out asks for the experience levels again, which fail without an alert; logging in alerts
+                Assert.Contains(error, d.Do("menu Logout", "type Email x@t.example", "type Pwd pw", "tap Login"));
+            }
+            finally { _service.Start(); }
+            d = Workout();
+            Application.Current.UnhandledException += (s, e) => unhandled++;
+            _service.Stop();
+            try
+            {
+                Assert.Contains(error, d.Do("menu See History"));
+                Assert.Contains(error, d.Do("tap OK", "menu Skip This Step"));
+            }
+            finally { _service.Start(); }
+            Assert.Equal(0, unhandled);
+        }
     }
 }

@@ -28,5 +28,19 @@ namespace EltaVik.Tests
             Assert.Equal(new[] { 60, 60, 0 }, rests.GetRange(24, 3));
             Assert.Equal(14, rests.FindAll(r => r > 0).Count);
         }
+
+        [Fact]
+        public void AnExerciseWithoutQuestionsTrackerOrStoredAlternatesIsBuiltReplacedAndRemoved()
+        {
+            var set = new ExerciseSet(90, 1);
+            var squat = new Exercise(new PTService.Exercise { name = "Squat" }, set, null);
+            var lunge = new Exercise(new PTService.Exercise { name = "Lunge" }, set, null);
+            var press = new Exercise(new PTService.Exercise { name = "Press" }, (ExerciseSet)null, null);
+            Assert.Empty(squat.Questions);
+            squat.SetAlternatesFromStore(null);
+            Assert.True(set.TryReplace(squat, press));
+            Assert.False(set.TryReplace(lunge, null));
+            Assert.Equal(new[] { press }, set.Exercises);
+        }
     }
 }

@@ -504,6 +504,7 @@ namespace EltaVik.Controls.Primitives
             // grid. _value survives the rebuild and is reapplied at the end, so the new sources
             // show the same weight or height in the other unit.
             _gridSelectors.Children.Clear();
+            _secondarySelectorPart = null;
 
             // Rebuild the selectors.
             SetupLoopingSelectors();
