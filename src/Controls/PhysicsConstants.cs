@@ -26,14 +26,14 @@ namespace EltaVik.Controls
             // Speed is capped at MaximumSpeed, and solving speed·0.2^t = 80 gives the log ratio
             // below. For example, velocity (3000,4000) has speed 5000, capped to 4000, so t =
             // ln(0.02)/ln(0.2) ≈ 2.43; speeds at or under 80 stop at once.
-            double value = Math.Min(Math.Sqrt(initialVelocity.X * initialVelocity.X + initialVelocity.Y * initialVelocity.Y), MotionParameters.MaximumSpeed);
+            double speed = Math.Min(Math.Sqrt(initialVelocity.X * initialVelocity.X + initialVelocity.Y * initialVelocity.Y), MotionParameters.MaximumSpeed);
 
-            if (MotionParameters.ParkingSpeed >= value)
+            if (MotionParameters.ParkingSpeed >= speed)
             {
                 return 0.0;
             }
 
-            return Math.Log(MotionParameters.ParkingSpeed / value) / Math.Log(MotionParameters.Friction);
+            return Math.Log(MotionParameters.ParkingSpeed / speed) / Math.Log(MotionParameters.Friction);
         }
 
         /// <summary>
@@ -46,20 +46,20 @@ namespace EltaVik.Controls
         internal static Point GetStopPoint(Point initialVelocity)
         {
             double speed = Math.Sqrt(initialVelocity.X * initialVelocity.X + initialVelocity.Y * initialVelocity.Y);
-            Point virtualPoint = initialVelocity;
+            Point cappedVelocity = initialVelocity;
 
             if (speed > MotionParameters.MaximumSpeed && speed > 0)
             {
-                virtualPoint.X *= MotionParameters.MaximumSpeed / speed;
-                virtualPoint.Y *= MotionParameters.MaximumSpeed / speed;
+                cappedVelocity.X *= MotionParameters.MaximumSpeed / speed;
+                cappedVelocity.Y *= MotionParameters.MaximumSpeed / speed;
             }
 
-            // virtualPoint keeps the direction but is rescaled to the cap, and this is the
+            // cappedVelocity keeps the direction but is rescaled to the cap, and this is the
             // integral of 0.2^t from 0 to the stop time. For the capped (2400,3200), 0.2^2.43 is
             // 0.02, so (0.02−1)/ln 0.2 ≈ 0.609, giving a stop point near (1461, 1949).
-            double time = (Math.Pow(MotionParameters.Friction, GetStopTime(virtualPoint)) - 1) / Math.Log(MotionParameters.Friction);
+            double time = (Math.Pow(MotionParameters.Friction, GetStopTime(cappedVelocity)) - 1) / Math.Log(MotionParameters.Friction);
 
-            return new Point(virtualPoint.X * time, virtualPoint.Y * time);
+            return new Point(cappedVelocity.X * time, cappedVelocity.Y * time);
         }
 
         /// <summary>

@@ -294,7 +294,7 @@ namespace EltaVik.Controls
         {
             if (_pickerButtonPart != null)
             {
-                _pickerButtonPart.Click -= HandleDateButtonClick;
+                _pickerButtonPart.Click -= HandlePickerButtonClick;
             }
 
             base.OnApplyTemplate();
@@ -302,7 +302,7 @@ namespace EltaVik.Controls
 
             if (_pickerButtonPart != null)
             {
-                _pickerButtonPart.Click += HandleDateButtonClick;
+                _pickerButtonPart.Click += HandlePickerButtonClick;
             }
         }
 
@@ -311,7 +311,7 @@ namespace EltaVik.Controls
         /// </summary>
         /// <param name="sender">The button sending the event.</param>
         /// <param name="e">Event data for the RoutedEventArgs.</param>
-        private void HandleDateButtonClick(object sender, RoutedEventArgs e)
+        private void HandlePickerButtonClick(object sender, RoutedEventArgs e)
         {
             OpenPickerPage();
         }

@@ -65,14 +65,12 @@ namespace EltaVik.Controls
         /// </summary>
         public object GetNext(object relativeTo)
         {
-            object nextObj = GetRelativeTo(relativeTo, 1);
-            return nextObj ?? null;
+            return GetRelativeTo(relativeTo, 1);
         }
 
         public object GetPrevious(object relativeTo)
         {
-            object prevObj = GetRelativeTo(relativeTo, -1);
-            return prevObj ?? null;
+            return GetRelativeTo(relativeTo, -1);
         }
 
         /// <summary>
@@ -234,7 +232,7 @@ namespace EltaVik.Controls
             // the new kilograms are converted first; PoundsDataSource passes its pounds straight
             // in.
             if (newValue != null)
-                return new WeightWrapper((double)Helper.ConvertKilogramsToPounds(Convert.ToDouble(newValue)));
+                return new WeightWrapper(Helper.ConvertKilogramsToPounds(Convert.ToDouble(newValue)));
             else
                 return null;
         }

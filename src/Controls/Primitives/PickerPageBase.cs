@@ -22,8 +22,6 @@ using Microsoft.Phone.Shell;
 
 namespace EltaVik.Controls.Primitives
 {
-    #region SnippetPickerControl_PickerPageDefinitions
-
     /// <summary>
     /// Primitive picker page control used for launching an appropriate form of looping selector.
     /// This is an abstract base class for <see cref="PickerPage"/>.
@@ -628,15 +626,15 @@ namespace EltaVik.Controls.Primitives
                 // InitializePickerPage reassigns it once they have been built.
                 _value = value;
 
-                object value2 = GetScaledValue();
+                object scaledValue = GetScaledValue();
 
                 // Update the looping selectors selection.
                 if (_primarySelectorPart != null)
-                    _primarySelectorPart.DataSource.SelectedItem = value2;
+                    _primarySelectorPart.DataSource.SelectedItem = scaledValue;
                 if (_secondarySelectorPart != null)
-                    _secondarySelectorPart.DataSource.SelectedItem = value2;
+                    _secondarySelectorPart.DataSource.SelectedItem = scaledValue;
                 if (_tertiarySelectorPart != null)
-                    _tertiarySelectorPart.DataSource.SelectedItem = value2;
+                    _tertiarySelectorPart.DataSource.SelectedItem = scaledValue;
             }
         }
 
@@ -709,5 +707,4 @@ namespace EltaVik.Controls.Primitives
 
         #endregion
     }
-    #endregion
 }
