@@ -104,11 +104,11 @@ namespace EltaVik
 				}
 	            else {
 					_startupView = PTViews.Startup;
-					ExerciseTrackerStore wState = _settings.WorkoutState;
-					ExerciseTracker t;
+					ExerciseTrackerStore savedState = _settings.WorkoutState;
+					ExerciseTracker restoredTracker;
 					// if WorkoutState was saved, go straight to the workout preview page and start from there
-					if (wState != null && ((t = wState.ToTracker()) != null)) {
-						Tracker = t;
+					if (savedState != null && ((restoredTracker = savedState.ToTracker()) != null)) {
+						Tracker = restoredTracker;
 						_startupView = PTViews.WorkoutPreview;
 					}
 					else 
@@ -126,10 +126,10 @@ namespace EltaVik
 				// the tracker. Saved state is cleared only when none could be restored while a
 				// tracker still exists.
 				if (Tracker == null || !Tracker.IsDemo) {
-					ExerciseTrackerStore wState = _settings.WorkoutState;
-					ExerciseTracker t;
-					if (wState != null && ((t = wState.ToTracker()) != null))
-						Tracker = t;
+					ExerciseTrackerStore savedState = _settings.WorkoutState;
+					ExerciseTracker restoredTracker;
+					if (savedState != null && ((restoredTracker = savedState.ToTracker()) != null))
+						Tracker = restoredTracker;
 					else if (Tracker != null)
 						_settings.ClearWorkoutState();
 				}

@@ -223,7 +223,7 @@ namespace EltaVik.ViewModel
                         if (_restTimer != null)
                             _restTimer.Stop();
                         _restTimer = new DispatcherTimer();
-                        _restTimer.Tick += new EventHandler((object e, EventArgs args) =>
+                        _restTimer.Tick += new EventHandler((object sender, EventArgs args) =>
                         {
                             App.Tracker.Seconds--;
                             if (App.Tracker.Seconds == 15)
@@ -334,9 +334,9 @@ namespace EltaVik.ViewModel
                 NavigationHelper.NavigateTo(PTViews.Questions, true);
             });
 
-            PreviewExerciseHistory = new RelayCommand<PTService.ExerciseHistory>((EltaVik.PTService.ExerciseHistory eh) =>
+            PreviewExerciseHistory = new RelayCommand<PTService.ExerciseHistory>((EltaVik.PTService.ExerciseHistory history) =>
             {
-                this.CurrentExerciseHistory = eh;
+                this.CurrentExerciseHistory = history;
                 NavigationHelper.NavigateTo(PTViews.ExerciseHistory, true);
             });
 
@@ -352,24 +352,24 @@ namespace EltaVik.ViewModel
         {
             if (App.Tracker.IsDemo) return;
 
-            foreach (Exercise t in exercises)
+            foreach (Exercise exercise in exercises)
             {
-                if (t.GetTimeCompleted() < 0)
+                if (exercise.GetTimeCompleted() < 0)
                 {
                     continue;
                 }
 
                 var info = new EltaVik.PTService.ExerciseHistoryInfo();
                 info.userid = App.Settings.Account.Id.Value;
-                info.circuitid = t.CircuitID.Value;
-                info.exerciseid = t.ExerciseID.Value;
-                var completed = t.GetTimeCompleted();
+                info.circuitid = exercise.CircuitID.Value;
+                info.exerciseid = exercise.ExerciseID.Value;
+                var completed = exercise.GetTimeCompleted();
                 info.date = completed > 0 ? completed : Helper.ToJavaDate(DateTime.Now);
 
                 //store historic reps and historic weight, if there is any, 
                 //otherwise the current reps and weight
-                info.reps = t.HistoricReps.HasValue ? t.HistoricReps.Value : t.Reps;
-                info.weightUsed = t.UsesWeight && t.HistoricWeight.HasValue ? t.HistoricWeight.Value : (short)-1;
+                info.reps = exercise.HistoricReps.HasValue ? exercise.HistoricReps.Value : exercise.Reps;
+                info.weightUsed = exercise.UsesWeight && exercise.HistoricWeight.HasValue ? exercise.HistoricWeight.Value : (short)-1;
 
                 //each exercise = 1 set here
                 info.sets = 1;

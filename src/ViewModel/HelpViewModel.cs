@@ -22,7 +22,7 @@ namespace EltaVik.ViewModel
         public RelayCommand ShowTutorial { get; private set; }
 
         /// <summary>
-        /// Gets the PlayVideo.  v is "warmup", "videotutorial", or (other for Core Activation video)
+        /// Gets the PlayVideo.  video is "warmup", "videotutorial", or (other for Core Activation video)
         /// </summary>
         public RelayCommand<string> PlayVideo { get; private set; }
 
@@ -49,11 +49,11 @@ namespace EltaVik.ViewModel
                 new AssemblyName(System.Reflection.Assembly.GetExecutingAssembly().FullName).Version.ToString(),
                 NetworkInterface.NetworkInterfaceType.ToString())));
             MakeSuggestion = new RelayCommand(() => ComposeEmail("suggestions@fitnessapp.example", "Suggestions to make EltaVik better", ""));
-            PlayVideo = new RelayCommand<string>(v =>
+            PlayVideo = new RelayCommand<string>(video =>
                 {
-                    if (v.StartsWith("warmup", StringComparison.InvariantCultureIgnoreCase))
+                    if (video.StartsWith("warmup", StringComparison.InvariantCultureIgnoreCase))
                         Helper.PlayVideoWarmup();
-                    else if (v.StartsWith("videotutorial", StringComparison.InvariantCultureIgnoreCase))
+                    else if (video.StartsWith("videotutorial", StringComparison.InvariantCultureIgnoreCase))
                         Helper.PlayVideoTutorial();
                     else
                         Helper.PlayVideoCoreActivation();

@@ -154,11 +154,11 @@ namespace EltaVik.ViewModel
         /// </summary>
         public MainViewModel()
         {
-            PreviewExercise = new RelayCommand<Guid>((g) =>
+            PreviewExercise = new RelayCommand<Guid>((exerciseId) =>
                 {
-                    if (App.Tracker.CurrentExercise == null || ViewModelLocator.ExerciseStatic.IsResting || App.Tracker.CurrentExercise.Id.Equals(g) == false)
+                    if (App.Tracker.CurrentExercise == null || ViewModelLocator.ExerciseStatic.IsResting || App.Tracker.CurrentExercise.Id.Equals(exerciseId) == false)
                     {
-                        App.Tracker.PreviewExerciseId = g;
+                        App.Tracker.PreviewExerciseId = exerciseId;
                     }
                     NavigationHelper.NavigateTo(PTViews.Exercise, true);
                 }

@@ -63,9 +63,9 @@ namespace EltaVik.ViewModel {
 				}
 				
 			});
-			SetExperienceLevel = new RelayCommand<byte>(e => { ExperienceLevel = e; });
-			AddEquipment = new RelayCommand<Guid>(e => Profile.Equipment.Add(e));
-			RemoveEquipment = new RelayCommand<Guid>(e => Profile.Equipment.Remove(e));
+			SetExperienceLevel = new RelayCommand<byte>(level => { ExperienceLevel = level; });
+			AddEquipment = new RelayCommand<Guid>(equipmentId => Profile.Equipment.Add(equipmentId));
+			RemoveEquipment = new RelayCommand<Guid>(equipmentId => Profile.Equipment.Remove(equipmentId));
 
 			SaveProfile = new RelayCommand(() => {
 				if (Equipment == null || ExperienceLevels == null)
@@ -106,10 +106,10 @@ namespace EltaVik.ViewModel {
 
 					try {
 						if (!oldId.HasValue || App.Settings.Account.Experience != oldExperience) {
-							Experience exp = null;
-							foreach (Experience e2 in ExperienceLevels) {
-								if (e2.id.Equals((byte)App.Settings.Account.Experience)) {
-									exp = e2;
+							Experience chosenExperience = null;
+							foreach (Experience experience in ExperienceLevels) {
+								if (experience.id.Equals((byte)App.Settings.Account.Experience)) {
+									chosenExperience = experience;
 									break;
 								}
 							}
@@ -121,7 +121,7 @@ namespace EltaVik.ViewModel {
 								App.Settings.CreatedAccount = true;
 								NavigationHelper.NavigateTo(PTViews.Help);
 							}
-							Helper.Alert(exp.welcomeMessage);
+							Helper.Alert(chosenExperience.welcomeMessage);
 						}
 						else if (NavigationHelper.CanGoBack)
 							NavigationHelper.GoBack();
@@ -155,7 +155,7 @@ namespace EltaVik.ViewModel {
 				logout();
 			});
 
-			EquipmentFocusCommand = new RelayCommand<Equipment>(e => SetLastTouchedEquipment(e));
+			EquipmentFocusCommand = new RelayCommand<Equipment>(equipment => SetLastTouchedEquipment(equipment));
 
 			if (!accountId.HasValue) {
 				if (App.Settings.CreatedAccount)

@@ -39,8 +39,7 @@ namespace EltaVik.Views
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            var size = e.NewSize;
-            if (size.Width > e.NewSize.Height)
+            if (e.NewSize.Width > e.NewSize.Height)
             {
                 spImages.Orientation = Orientation.Vertical;
                 txtSets.FontSize = txtReps.FontSize = 24;

@@ -41,8 +41,7 @@ namespace EltaVik.Views
         {
             if (_currentControl == null)
             {
-                var v = NavigationContext.QueryString["v"];
-                SetView(v);
+                SetView(NavigationContext.QueryString["v"]);
             }
             else
             {
@@ -193,65 +192,65 @@ namespace EltaVik.Views
             }
         }
 
-        public void SetView(string control)
+        public void SetView(string viewName)
         {
-            var viewTitle = Strings.ResourceManager.GetString(control + "_Title");
+            var viewTitle = Strings.ResourceManager.GetString(viewName + "_Title");
 
-            if (control == PTViews.Disclaimer.ToString())
+            if (viewName == PTViews.Disclaimer.ToString())
             {
                 SetView(ref _disclaimer, viewTitle);
             }
-            else if (control == PTViews.Profile.ToString())
+            else if (viewName == PTViews.Profile.ToString())
             {
                 ViewModelLocator.ProfileStatic.LoadProfile.Execute(null); // Load the user's profile for number of workouts stat
 
                 SetView(ref _profile, ViewModelLocator.ProfileStatic.ProfileTitle);
             }
-            else if (control == PTViews.Login.ToString())
+            else if (viewName == PTViews.Login.ToString())
             {
                 ViewModelLocator.ProfileStatic.LoadProfile.Execute(null); // Load the user's profile for number of workouts stat
 
                 SetView(ref _login, viewTitle);
             }
-            else if (control == PTViews.Help.ToString())
+            else if (viewName == PTViews.Help.ToString())
             {
                 SetView(ref _help, viewTitle);
             }
-            else if (control == PTViews.TextScreen.ToString())
+            else if (viewName == PTViews.TextScreen.ToString())
             {
                 SetView(ref _textScreen, Strings.Tutorial_Title);
             }
-            else if (control == PTViews.Questions.ToString())
+            else if (viewName == PTViews.Questions.ToString())
             {
                 var binding = new Binding("CurrentExercise.Name") { Mode = BindingMode.OneWay, Source = ViewModelLocator.ExerciseStatic };
                 PageTitle.SetBinding(TextBlock.TextProperty, binding);
 
                 SetView(ref _questions, null);
             }
-            else if (control == PTViews.Startup.ToString())
+            else if (viewName == PTViews.Startup.ToString())
             {
                 SetView(ref _startup, viewTitle);
             }
-            else if (control == PTViews.WorkoutPreview.ToString())
+            else if (viewName == PTViews.WorkoutPreview.ToString())
             {
                 SetView(ref _workoutPreview, (App.Tracker != null && App.Tracker.IsFinished ? "Review Workout" : viewTitle));
             }
-            else if (control == PTViews.Exercise.ToString())
+            else if (viewName == PTViews.Exercise.ToString())
             {
                 var binding = new Binding("CurrentExercise.Name") { Mode = BindingMode.OneWay, Source = ViewModelLocator.ExerciseStatic };
                 PageTitle.SetBinding(TextBlock.TextProperty, binding);
 
                 SetView(ref _exercise, null);
             }
-            else if (control == PTViews.Rest.ToString())
+            else if (viewName == PTViews.Rest.ToString())
             {
                 SetView(ref _rest, (App.Tracker.IsFinished ? Strings.Finished_Title : viewTitle));
             }
-            else if (control == PTViews.History.ToString())
+            else if (viewName == PTViews.History.ToString())
             {
                 SetView(ref _history, viewTitle);
             }
-            else if (control == PTViews.ExerciseHistory.ToString())
+            else if (viewName == PTViews.ExerciseHistory.ToString())
             {
                 SetView(ref _exerciseHistory, viewTitle);
             }
@@ -423,7 +422,7 @@ namespace EltaVik.Views
         {
             var item = new ApplicationBarMenuItem(text);
 
-            item.Click += (e, args) =>
+            item.Click += (sender, args) =>
             {
                 cmd.Execute(null);
             };
@@ -435,7 +434,7 @@ namespace EltaVik.Views
         {
             var item = new ApplicationBarMenuItem(text);
 
-            item.Click += (e, args) =>
+            item.Click += (sender, args) =>
             {
                 action();
             };
@@ -449,7 +448,7 @@ namespace EltaVik.Views
 
             button.Text = text;
 
-            button.Click += (e, args) =>
+            button.Click += (sender, args) =>
             {
                 cmd.Execute(null);
             };
@@ -463,7 +462,7 @@ namespace EltaVik.Views
 
             button.Text = text;
 
-            button.Click += (e, args) =>
+            button.Click += (sender, args) =>
             {
                 action();
             };
@@ -504,9 +503,9 @@ namespace EltaVik.Views
             btnNo.Content = noText == null ? Strings.Prompt_No : noText;
         }
 
-        public void PromptForInput(string text, string yestText, string noText, Action callback)
+        public void PromptForInput(string text, string yesText, string noText, Action callback)
         {
-            Prompt(text, yestText, noText, callback, null);
+            Prompt(text, yesText, noText, callback, null);
 
             msgPopupInput.Visibility = System.Windows.Visibility.Visible;
         }
@@ -566,12 +565,12 @@ namespace EltaVik.Views
         private void PhoneApplicationPage_OrientationChanged(object sender, OrientationChangedEventArgs e)
         {
             // Appbar is visible
-            bool hasAppBarButtons = ApplicationBar != null && ApplicationBar.IsVisible;
+            bool isAppBarVisible = ApplicationBar != null && ApplicationBar.IsVisible;
 
             if ((e.Orientation & PageOrientation.Portrait) == PageOrientation.Portrait)
             {
                 // Resize message popup box
-                msgPopup.Height = msgPopupGrid.Height = hasAppBarButtons ? 696 : 768;
+                msgPopup.Height = msgPopupGrid.Height = isAppBarVisible ? 696 : 768;
                 msgPopup.Width = timerPopup.Width = timerPopupGrid.Width = 480;
                 msgPopupText.Width = msgPopup.Width - 40;
                 grdPopupText.MaxHeight = 550;
@@ -584,7 +583,7 @@ namespace EltaVik.Views
             else // Landscape
             {
                 msgPopup.Height = msgPopupGrid.Height = 480;
-                msgPopup.Width = timerPopup.Width = timerPopupGrid.Width = hasAppBarButtons ? 656 : 728;
+                msgPopup.Width = timerPopup.Width = timerPopupGrid.Width = isAppBarVisible ? 656 : 728;
                 msgPopupText.Width = msgPopup.Width - 40;
                 grdPopupText.MaxHeight = 350;
 

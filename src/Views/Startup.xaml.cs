@@ -17,10 +17,9 @@ namespace EltaVik.Views
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            Size size = e.NewSize;
             // Equal width and height falls to the portrait branch, which keeps a 30-pixel bottom
             // margin.
-            if (size.Width > e.NewSize.Height)
+            if (e.NewSize.Width > e.NewSize.Height)
             {
                 spTime.Margin = spLocation.Margin = new Thickness(0);
             }

@@ -60,7 +60,7 @@ namespace EltaVik.Views
                                     r.FontStyle = FontStyles.Italic;
                                     break;
                                 case HtmlTags.h1:
-                                    r.Foreground = new SolidColorBrush(Color.FromArgb((byte)0xff, (byte)0xf8, (byte)0x80, (byte)0x17));
+                                    r.Foreground = new SolidColorBrush(Color.FromArgb(0xff, 0xf8, 0x80, 0x17));
                                     r.FontWeight = FontWeights.Bold;
                                     break;
                                 default:
