@@ -47,8 +47,8 @@ namespace EltaVik
         public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // A parameter of "not" inverts the flag; any other parameter is ignored.
-            bool b = "not".Equals(parameter) ? !((bool)value) : ((bool)value);
-            return b ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            bool visible = "not".Equals(parameter) ? !((bool)value) : ((bool)value);
+            return visible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
         }
 
         public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -38,7 +38,7 @@ namespace EltaVik
         /// </summary>
         private static bool? _isTrial;
 
-        public static string CN
+        public static string CultureName
         {
             get { return CultureInfo.CurrentCulture.Name; }
         }
@@ -49,7 +49,7 @@ namespace EltaVik
         /// </summary>
         public static DateTime ConvertJavaDate(long milliseconds)
         {
-            return JavaMinDate.AddMilliseconds((double)milliseconds);
+            return JavaMinDate.AddMilliseconds(milliseconds);
         }
 
         public static long ToJavaDate(DateTime date)
@@ -295,8 +295,8 @@ namespace EltaVik
                 return;
             }
             SoundEffect sound;
-            using (Stream details = TitleContainer.OpenStream("Resources/beep.wav"))
-                sound = SoundEffect.FromStream(details);
+            using (Stream stream = TitleContainer.OpenStream("Resources/beep.wav"))
+                sound = SoundEffect.FromStream(stream);
             FrameworkDispatcher.Update();
             sound.Play();
 

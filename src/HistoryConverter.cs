@@ -11,24 +11,24 @@ namespace EltaVik
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             ExerciseInfo info = (ExerciseInfo)value;
-            var temp = new StringBuilder();
+            var text = new StringBuilder();
 
             if(info.sets > 0)
-                temp.AppendFormat("Set {0}    ", info.sets);
+                text.AppendFormat("Set {0}    ", info.sets);
 
             if (info.reps < 0)
                 info.reps = 0;
             
-            temp.AppendFormat("{0} reps, ", info.reps);
+            text.AppendFormat("{0} reps, ", info.reps);
 
             if (info.weightUsed > 0)
-                temp.AppendFormat("{0} lbs, ", info.weightUsed);
+                text.AppendFormat("{0} lbs, ", info.weightUsed);
 
-            if (temp.Length > 0)
-                temp.Remove(temp.Length - 2, 2);
+            if (text.Length > 0)
+                text.Remove(text.Length - 2, 2);
             
 
-            return temp.ToString();
+            return text.ToString();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -7,15 +7,15 @@ namespace EltaVik
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            DateTime temp = Helper.ConvertJavaDate((long)value);
+            DateTime date = Helper.ConvertJavaDate((long)value);
 
-            if (temp.Year < 2007)
+            if (date.Year < 2007)
                 return null;
 
             if (parameter == null)
-                return temp.ToString();
+                return date.ToString();
 
-            return temp.ToString(parameter.ToString());
+            return date.ToString(parameter.ToString());
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

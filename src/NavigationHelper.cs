@@ -25,7 +25,7 @@ namespace EltaVik
         public static void NavigateTo(PTViews view, UIElement rootFrame, bool newPage)
         {
 			Uri uri = GetViewUri(view, newPage);
-            ((Frame)((PhoneApplicationFrame)rootFrame)).Navigate(uri);
+            ((PhoneApplicationFrame)rootFrame).Navigate(uri);
             CurrentView = view;
         }
         public static void NavigateTo(PTViews view, bool newPage)
@@ -68,12 +68,12 @@ namespace EltaVik
 			{
 				// we must have came here from a new split-screen page, so do a custom go back event that reloads the root page
 				if (PhoneApplicationService.Current.State.ContainsKey("GoBackToRoot")) {
-					object o = PhoneApplicationService.Current.State["GoBackToRoot"];
+					object target = PhoneApplicationService.Current.State["GoBackToRoot"];
 					PhoneApplicationService.Current.State.Remove("GoBackToRoot");
 					// A null target fails the is-check, so the key is removed but nothing navigates.
-					if (o is PTViews) {
+					if (target is PTViews) {
 						PhoneApplicationService.Current.State.Add("NoLoad", true); // this is to make sure the custom GoBack doesn't result in a double-load of the new page
-						NavigationHelper.NavigateTo((PTViews)o);
+						NavigationHelper.NavigateTo((PTViews)target);
 					}
 				}
 			}

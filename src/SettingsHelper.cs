@@ -33,7 +33,7 @@ namespace EltaVik
         /// </summary>
         public ProfileInfo Account { get { return Get<ProfileInfo>("Account", null); } set { Set("Account", value); } }
 
-        public bool HasAccount { get { ProfileInfo a = Account; return a != null && a.Id.HasValue; } }
+        public bool HasAccount { get { ProfileInfo account = Account; return account != null && account.Id.HasValue; } }
 
         public bool CreatedAccount { get { return Get("CreatedAccount", false); } set { Set("CreatedAccount", value); } }
 

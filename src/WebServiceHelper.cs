@@ -42,18 +42,18 @@ namespace EltaVik
 		}
 		
 		/// <summary>
-		/// Appends Helper.CN and retries after the caller's args and invokes del by reflection, so
+		/// Appends Helper.CultureName and retries after the caller's args and invokes del by reflection, so
 		/// del must take exactly args.Length + 2 parameters of matching types. For example, a
-		/// GetAsync with args {id} is called as (id, Helper.CN, retries); a mismatch makes
+		/// GetAsync with args {id} is called as (id, Helper.CultureName, retries); a mismatch makes
 		/// DynamicInvoke throw.
 		/// </summary>
 		public void InvokeAsyncWithRetry(Delegate del, int retries, params object[] args) {
 			// must add the languageID and retries as the second-to-last and final delegate parameters, respectively
-	        object[] args2 = new object[args.Length + 2];
-	        args.CopyTo(args2, 0);
-	        args2[args2.Length - 2] = Helper.CN;
-	        args2[args2.Length - 1] = retries;
-	        del.DynamicInvoke(args2);
+	        object[] invokeArgs = new object[args.Length + 2];
+	        args.CopyTo(invokeArgs, 0);
+	        invokeArgs[invokeArgs.Length - 2] = Helper.CultureName;
+	        invokeArgs[invokeArgs.Length - 1] = retries;
+	        del.DynamicInvoke(invokeArgs);
 		}
 		
 		/// <summary>
@@ -65,7 +65,7 @@ namespace EltaVik
                 Helper.Alert(Resources.Strings.Loading, false);
 
             // invoke the appropriate async function on the web service proxy
-            action(Helper.CN, 2);
+            action(Helper.CultureName, 2);
 
             // The proxy is shared, so this handler also sees later calls' completions: it acts only until its own call ends.
             bool done = false;
@@ -75,11 +75,11 @@ namespace EltaVik
 				// attempts remain. An error at 2 reissues with 1, then with 0; an error at 0 mails
 				// support and falls through, so the callback receives the error after three failed
 				// attempts.
-				int r = (int)e.UserState;
+				int retriesLeft = (int)e.UserState;
 				if (e.Error != null) {
 					// retry code
-					if (r > 0) {
-						action(Helper.CN, r - 1);
+					if (retriesLeft > 0) {
+						action(Helper.CultureName, retriesLeft - 1);
 						return; // so that showProgress doesn't hide yet
 					}
 					// do not retry code, sending support mail

@@ -131,8 +131,8 @@ namespace EltaVik.Model
             QA[] answers = ex.questions;
             if (answers != null)
             {
-                int num = answers.Length;
-                for (int i = 0; i < num; i++)
+                int answerCount = answers.Length;
+                for (int i = 0; i < answerCount; i++)
                 {
                     this.AddQA(answers[i].question, answers[i].answer);
                 }
@@ -294,7 +294,7 @@ namespace EltaVik.Model
             {
               return null;
             }
-            return new short?((short)this._wsExercise.historicReps);
+            return new short?(this._wsExercise.historicReps);
           }
           set
           {
@@ -591,11 +591,6 @@ namespace EltaVik.Model
             // Returns early when there is neither history nor a service object.
             if (this._wsHistory == null && this._wsExercise == null)
                 return;
-
-            if (this._wsHistory != null)
-            {
-                int num = this._wsHistory.Length;
-            }
         }
 
         public void SetHistory(CategoryHistory[] history)

@@ -24,11 +24,11 @@ namespace EltaVik.Model
 		
 		/// <summary>
 		/// The chain runs this(int,int) and then this(), so Exercises exists before the loop and
-		/// each new Exercise has a list to add itself to, in c.exercises order.
+		/// each new Exercise has a list to add itself to, in circuit.exercises order.
 		/// </summary>
-		public ExerciseSet(Circuit c, ExerciseTracker tracker) : this(c.restSeconds, c.sets) {
-			_wsCircuit = c;
-			List<PTService.Exercise> es = new List<PTService.Exercise>(c.exercises);
+		public ExerciseSet(Circuit circuit, ExerciseTracker tracker) : this(circuit.restSeconds, circuit.sets) {
+			_wsCircuit = circuit;
+			List<PTService.Exercise> es = new List<PTService.Exercise>(circuit.exercises);
 			for (int i = 0, j = es.Count; i < j; i++)
 				new Exercise(es[i], this, tracker); // adds self to set automtically
 		}
@@ -45,23 +45,23 @@ namespace EltaVik.Model
 		/// empty.
 		/// </summary>
 		public bool TryReplace(Exercise old, Exercise replacement) {
-			ExerciseTracker t = old.GetTracker();
+			ExerciseTracker tracker = old.GetTracker();
 			int i = Exercises.IndexOf(old);
-			if (t != null)
-				t.IndexOfSet(this);
+			if (tracker != null)
+				tracker.IndexOfSet(this);
 			if (i >= 0) {
 				Exercises.RemoveAt(i);
 				if (replacement != null) {
 					Exercises.Insert(i, replacement);
-					if (t != null)
-						t.UpdateCurrent();
+					if (tracker != null)
+						tracker.UpdateCurrent();
 					return true;
 				}
 				// count back to make sure there aren't exercises in the replaced set that were done
-				else if (t != null) {
-					ExerciseSet set = t.GetCurrentSet();
+				else if (tracker != null) {
+					ExerciseSet set = tracker.GetCurrentSet();
 					if (set == this)
-						t.MarkIndexRemovedFromSet(i, set.CountExercises() == 0); // this set must be updated if it is the current one, and passed in as such
+						tracker.MarkIndexRemovedFromSet(i, set.CountExercises() == 0); // this set must be updated if it is the current one, and passed in as such
 				}
 			}
 			return false;

@@ -203,16 +203,16 @@ namespace EltaVik.Model
             CurrentLevel = routine.currentLevel;
             _messageWhenFinished = routine.messageWhenFinished;
 
-            Circuit[] sets = routine.circuits;
-            if (sets != null)
+            Circuit[] circuits = routine.circuits;
+            if (circuits != null)
             {
                 DayNum = routine.day;
                 WeekNum = routine.week;
                 DaysPerWeek = App.Settings.Account.DaysPerWeek;
-                int nSets = sets.Length;
+                int nSets = circuits.Length;
 
                 for (int i = 0; i < nSets; i++)
-                    Sets.Add(new ExerciseSet(sets[i], this));
+                    Sets.Add(new ExerciseSet(circuits[i], this));
             }
         }
 
@@ -302,18 +302,18 @@ namespace EltaVik.Model
         public void SetWorkoutMinutes(int minutes)
         {
             if (IsDemo)
-                minutes = 60;
+                minutes = (int)HowMuchTime.Min60;
 
-            int sets = 3;
+            int numSets = 3;
             if (_setsInfo == null)
-                sets = minutes / 20;
+                numSets = minutes / 20;
             else
             {
                 for (int i = 0; i < _setsInfo.Length; i++)
                 {
                     if (_setsInfo[i].minutes == minutes)
                     {
-                        sets = _setsInfo[i].numSets;
+                        numSets = _setsInfo[i].numSets;
                         break;
                     }
                 }
@@ -322,7 +322,7 @@ namespace EltaVik.Model
             for (int i = Sets.Count - 1; i >= 0; i--)
             {
                 ExerciseSet set = Sets[i];
-                set.NumTimes = sets;
+                set.NumTimes = numSets;
             }
         }
 
@@ -345,9 +345,9 @@ namespace EltaVik.Model
         /// </summary>
         public int SecondsToWaitAfterPrevious()
         {
-            int tmp = _secondsToWaitAfterPrevious;
+            int seconds = _secondsToWaitAfterPrevious;
             _secondsToWaitAfterPrevious = 0;
-            return tmp;
+            return seconds;
         }
 
         public int CurrentSetIteration()
