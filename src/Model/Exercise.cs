@@ -588,9 +588,6 @@ namespace EltaVik.Model
 
         public void ShowHistory()
         {
-            // Returns early when there is neither history nor a service object.
-            if (this._wsHistory == null && this._wsExercise == null)
-                return;
         }
 
         public void SetHistory(CategoryHistory[] history)
